@@ -1,0 +1,1226 @@
+using System;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+partial class Module1
+{
+    /// <summary>
+    /// The vector behind this group holds 12-byte EscSortInfo elements: first at offset 0, last at
+    /// 4, end of storage at 8. akd drops the last count elements by moving last back count * 12
+    /// bytes. Nothing is checked, so count must not exceed the size.
+    /// </summary>
+    internal static unsafe void akd(std.ee* self, uint count)
+    {
+        *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + unchecked((int)count * -12);
+    }
+
+    internal static unsafe std.dk* akf(std.ee* self, std.dk* retRef, std.dj @where, uint count, EscSortInfo* val)
+    {
+        ajt(self, retRef, @where, count, val);
+        return retRef;
+    }
+
+    internal static unsafe std.dk* akf(std.ee* self, std.dk* retRef, std.dj @where, EscSortInfo* val)
+    {
+        ajt(self, retRef, @where, 1, val);
+        return retRef;
+    }
+
+    /// <summary>
+    /// Drops one element. The vector must not be empty.
+    /// </summary>
+    internal static unsafe void akh(std.ee* self)
+    {
+        *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + -12;
+    }
+
+    internal static unsafe EscSortInfo* akl(std.ee* self)
+    {
+        return *(EscSortInfo**)self;
+    }
+
+    internal static unsafe EscSortInfo* bwl(std.ee* self)
+    {
+        return *(EscSortInfo**)self;
+    }
+
+    internal static unsafe EscSortInfo* akm(std.ee* self, uint pos)
+    {
+        // No bounds check is made, so pos must be below the size. Example: pos 3 is 36 bytes past
+        // the first element.
+        return (EscSortInfo*)(unchecked((int)(pos * 12)) + *(int*)self);
+    }
+
+    internal static unsafe EscSortInfo* bwm(std.ee* self, uint pos)
+    {
+        return (EscSortInfo*)(unchecked((int)(pos * 12)) + *(int*)self);
+    }
+
+    internal static unsafe std.fe* ako(std.ee* self, std.fe* retRef)
+    {
+        return retRef;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool akp(std.ee* self)
+    {
+        // Empty when first equals last. This also holds for a vector never allocated, where both
+        // are zero.
+        return *(int*)self == *(int*)((nint)self + 4);
+    }
+
+    internal static unsafe uint akq(std.ee* self)
+    {
+        // 357913941 is 4294967295 / 12 rounded down: the most 12-byte elements a 32-bit byte count
+        // can cover.
+        return 357913941U;
+    }
+
+    internal static unsafe uint akr(std.ee* self)
+    {
+        // Size in elements. Example: 60 bytes between first and last gives 5.
+        return unchecked((uint)((*(int*)((nint)self + 4) - *(int*)self) / 12));
+    }
+
+    internal static unsafe void akt(std.ee* self)
+    {
+        // Trims spare capacity. Nothing happens when last already equals end of storage. An empty
+        // vector goes to aju, otherwise ajw gets the current size.
+        uint pb = unchecked((uint)*(int*)((nint)self + 4));
+        if (*(int*)((nint)self + 8) != unchecked((int)pb))
+        {
+            uint pa = unchecked((uint)*(int*)self);
+            if (pa == pb)
+            {
+                aju(self);
+                return;
+            }
+
+            ajw(self, unchecked((uint)((int)unchecked(pb - pa) / 12)));
+        }
+    }
+
+    internal static unsafe std.ff* aku(std.ee* self, std.ff* bRef)
+    {
+        aky(self, bRef);
+        return bRef;
+    }
+
+    internal static unsafe std.ff* akv(std.ee* self, std.ff* bRef)
+    {
+        akz(self, bRef);
+        return bRef;
+    }
+
+    internal static unsafe std.dj* akw(std.ee* self, std.dj* retRef)
+    {
+        alb(self, retRef);
+        return retRef;
+    }
+
+    internal static unsafe std.dj* akx(std.ee* self, std.dj* retRef)
+    {
+        alc(self, retRef);
+        return retRef;
+    }
+
+    internal static unsafe std.dj* alb(std.ee* self, std.dj* retRef)
+    {
+        *(int*)retRef = *(int*)((nint)self + 4);
+        return retRef;
+    }
+
+    internal static unsafe std.dk* alb(std.ee* self, std.dk* retRef)
+    {
+        *(int*)retRef = *(int*)((nint)self + 4);
+        return retRef;
+    }
+
+    internal static unsafe std.dj* alc(std.ee* self, std.dj* retRef)
+    {
+        *(int*)retRef = *(int*)self;
+        return retRef;
+    }
+
+    internal static unsafe std.dk* alc(std.ee* self, std.dk* retRef)
+    {
+        *(int*)retRef = *(int*)self;
+        return retRef;
+    }
+
+    internal static unsafe uint ald(std.ee* self)
+    {
+        // Returns 1 while at least one free slot remains before the end of storage, else 0.
+        return *(int*)((nint)self + 8) == *(int*)((nint)self + 4) ? 0U : 1U;
+    }
+
+    internal static unsafe uint ale(std.ee* self)
+    {
+        // Free slots left. Example: 24 bytes between last and end of storage gives 2.
+        return unchecked((uint)((*(int*)((nint)self + 8) - *(int*)((nint)self + 4)) / 12));
+    }
+
+    internal static unsafe uint alf(std.ee* self)
+    {
+        return unchecked((uint)((*(int*)((nint)self + 8) - *(int*)self) / 12));
+    }
+
+    internal static unsafe void ali(std.ee* self)
+    {
+        aju(self);
+    }
+
+    internal static unsafe std.dk* bwh(std.ee* self, std.dk* retRef, std.dj @where, EscSortInfo* val)
+    {
+        ara(self, retRef, @where, val);
+        return retRef;
+    }
+
+    /// <summary>
+    /// Move: the three pointers are taken over and the source is zeroed, so only the destination
+    /// refers to the block afterwards.
+    /// </summary>
+    internal static unsafe void alk(std.ee* self, std.ee* right)
+    {
+        *(int*)self = *(int*)right;
+        *(int*)((nint)self + 4) = *(int*)((nint)right + 4);
+        *(int*)((nint)self + 8) = *(int*)((nint)right + 8);
+        *(int*)right = 0;
+        *(int*)((nint)right + 4) = 0;
+        *(int*)((nint)right + 8) = 0;
+    }
+
+    internal static unsafe void alk(std.ee* self, std.ee* right, std.dw tag)
+    {
+        *(int*)self = *(int*)right;
+        *(int*)((nint)self + 4) = *(int*)((nint)right + 4);
+        *(int*)((nint)self + 8) = *(int*)((nint)right + 8);
+        *(int*)right = 0;
+        *(int*)((nint)right + 4) = 0;
+        *(int*)((nint)right + 8) = 0;
+    }
+
+    internal static unsafe void alk(std.ee* self, std.ee* right, std.dl tag)
+    {
+        *(int*)self = *(int*)right;
+        *(int*)((nint)self + 4) = *(int*)((nint)right + 4);
+        *(int*)((nint)self + 8) = *(int*)((nint)right + 8);
+        *(int*)right = 0;
+        *(int*)((nint)right + 4) = 0;
+        *(int*)((nint)right + 8) = 0;
+    }
+
+    internal static unsafe std.ee* bwo(std.ee* self, std.ee* right)
+    {
+        // Self-assignment is skipped. Otherwise aju would run on the source before its pointers
+        // are taken.
+        if (self != right)
+        {
+            aju(self);
+            *(int*)self = *(int*)right;
+            *(int*)((nint)self + 4) = *(int*)((nint)right + 4);
+            *(int*)((nint)self + 8) = *(int*)((nint)right + 8);
+            *(int*)right = 0;
+            *(int*)((nint)right + 4) = 0;
+            *(int*)((nint)right + 8) = 0;
+        }
+
+        return self;
+    }
+
+    internal static unsafe std.ee* alj(std.ee* self, std.ee* right, std.fe* allocator)
+    {
+        *(int*)self = *(int*)right;
+        *(int*)((nint)self + 4) = *(int*)((nint)right + 4);
+        *(int*)((nint)self + 8) = *(int*)((nint)right + 8);
+        *(int*)right = 0;
+        *(int*)((nint)right + 4) = 0;
+        *(int*)((nint)right + 8) = 0;
+        return self;
+    }
+
+    internal static unsafe std.ee* bwq(std.ee* self, std.ee* right)
+    {
+        *(int*)self = *(int*)right;
+        *(int*)((nint)self + 4) = *(int*)((nint)right + 4);
+        *(int*)((nint)self + 8) = *(int*)((nint)right + 8);
+        *(int*)right = 0;
+        *(int*)((nint)right + 4) = 0;
+        *(int*)((nint)right + 8) = 0;
+        return self;
+    }
+
+    internal static unsafe std.ee* alj(std.ee* self, uint count, EscSortInfo* val, std.fe* allocator)
+    {
+        *(int*)self = 0;
+        *(int*)((nint)self + 4) = 0;
+        *(int*)((nint)self + 8) = 0;
+        all(self, count, val);
+        return self;
+    }
+
+    internal static unsafe std.ee* alj(std.ee* self, uint count, EscSortInfo* val)
+    {
+        *(int*)self = 0;
+        *(int*)((nint)self + 4) = 0;
+        *(int*)((nint)self + 8) = 0;
+        all(self, count, val);
+        return self;
+    }
+
+    internal static unsafe std.ee* alj(std.ee* self, std.fe* allocator)
+    {
+        *(int*)self = 0;
+        *(int*)((nint)self + 4) = 0;
+        *(int*)((nint)self + 8) = 0;
+        return self;
+    }
+
+    internal static unsafe std.ee* alj(std.ee* self)
+    {
+        *(int*)self = 0;
+        *(int*)((nint)self + 4) = 0;
+        *(int*)((nint)self + 8) = 0;
+        return self;
+    }
+
+    internal static unsafe void alo(std.fj.reference* self)
+    {
+    }
+
+    internal static unsafe uint* alq(std.ea* self)
+    {
+        return (uint*)((nint)self + 4);
+    }
+
+    internal static unsafe uint* bwr(std.ea* self)
+    {
+        return (uint*)((nint)self + 4);
+    }
+
+    internal static unsafe std.fl** alr(std.ea* self)
+    {
+        return (std.fl**)self;
+    }
+
+    internal static unsafe std.fl** bws(std.ea* self)
+    {
+        return (std.fl**)self;
+    }
+
+    internal static unsafe std.fm* als(std.ea* self)
+    {
+        return (std.fm*)self;
+    }
+
+    internal static unsafe std.fm* bwt(std.ea* self)
+    {
+        return (std.fm*)self;
+    }
+
+    internal static unsafe std.fk* alt(std.ea* self)
+    {
+        return (std.fk*)self;
+    }
+
+    internal static unsafe std.fk* bwu(std.ea* self)
+    {
+        return (std.fk*)self;
+    }
+
+    internal static unsafe void alu(std.ea* self, std.ea* right)
+    {
+    }
+
+    internal static unsafe void alv(std.ea* self)
+    {
+    }
+
+    /// <summary>
+    /// Frees one 12-byte list node.
+    /// </summary>
+    internal static unsafe void alx(std.ea* self, std.fl* pnode)
+    {
+        ye(pnode, 1, 12);
+    }
+
+    internal static unsafe std.fl* aly(std.ea* self)
+    {
+        return alw(self, 0, 0);
+    }
+
+    internal static unsafe void alz(std.ea* self, std.fk* allocator)
+    {
+    }
+
+    internal static unsafe void ama(std.ea* self, std.fk* allocator)
+    {
+    }
+
+    internal static unsafe void amb(std.ea* self)
+    {
+        ye((void*)(*(int*)self), 1, 12);
+    }
+
+    /// <summary>
+    /// List layout: offset 0 holds the sentinel head node from alw, offset 4 the element count.
+    /// Both are zeroed before alw runs so the object is never half-set.
+    /// </summary>
+    internal static unsafe std.ea* yn(std.ea* self)
+    {
+        *(int*)self = 0;
+        *(int*)((nint)self + 4) = 0;
+        *(int*)self = (int)alw(self, 0, 0);
+        return self;
+    }
+
+    /// <summary>
+    /// List node, 12 bytes: next at 0, prev at 4, EscGridRange pointer at 8.
+    /// </summary>
+    internal static unsafe EscGridRange** amc(std.fl* pnode)
+    {
+        return (EscGridRange**)((nint)pnode + 8);
+    }
+
+    internal static unsafe std.fl** amd(std.fl* pnode)
+    {
+        return (std.fl**)((nint)pnode + 4);
+    }
+
+    internal static unsafe std.fl** ame(std.fl* pnode)
+    {
+        return (std.fl**)pnode;
+    }
+
+    internal static unsafe void amf(std.eb* self, std.fl* pnode)
+    {
+        ye(pnode, 1, 12);
+    }
+
+    internal static unsafe std.eb* yp(std.eb* self)
+    {
+        *(int*)self = 0;
+        *(int*)((nint)self + 4) = 0;
+        *(int*)self = (int)alw((std.ea*)self, 0, 0);
+        return self;
+    }
+
+    internal static unsafe void ami(std.ec* self)
+    {
+        amt(self);
+    }
+
+    internal static unsafe void aml(std.ec* self, std.dp where, std.ec* right, std.dp first, std.dp last, uint count)
+    {
+        amk(self, where, right, first, last, count);
+    }
+
+    /// <summary>
+    /// Reverses the list in place by swapping next and prev on every node, the head included. next
+    /// is read before each swap because the swap overwrites it.
+    /// </summary>
+    internal static unsafe void amm(std.ec* self)
+    {
+        std.fl* head = *(std.fl**)self;
+        std.fl* next = *(std.fl**)head;
+        *(int*)head = *(int*)((nint)head + 4);
+        *(int*)((nint)head + 4) = (int)next;
+        if (next != head)
+        {
+            do
+            {
+                std.fl* node = next;
+                next = *(std.fl**)next;
+                *(int*)node = *(int*)((nint)node + 4);
+                *(int*)((nint)node + 4) = (int)next;
+            }
+            while (next != head);
+        }
+    }
+
+    internal static unsafe void amn(std.ec* self)
+    {
+        std.dq pred = default;
+        arc(self, pred);
+    }
+
+    internal static unsafe void amp(std.ec* self)
+    {
+        std.dr pred = default;
+        are(self, pred);
+    }
+
+    internal static unsafe void amr(std.ec* self, std.dp where, std.ec* right, std.dp first, std.dp last)
+    {
+        bww(self, where, right, first, last);
+    }
+
+    internal static unsafe void amr(std.ec* self, std.dp where, std.ec* right, std.dp first)
+    {
+        bwx(self, where, right, first);
+    }
+
+    internal static unsafe void amr(std.ec* self, std.dp where, std.ec* right)
+    {
+        bwy(self, where, right);
+    }
+
+    internal static unsafe void ams(std.ec* self, std.ec* right)
+    {
+        // Only the head pointer and the count are exchanged, so no node is copied or moved.
+        // Swapping a list with itself is skipped.
+        if (self != right)
+        {
+            std.fl* pnodeValRef = *(std.fl**)self;
+            *(int*)self = *(int*)right;
+            *(int*)right = (int)pnodeValRef;
+            uint sizeRef = unchecked((uint)*(int*)((nint)self + 4));
+            *(int*)((nint)self + 4) = *(int*)((nint)right + 4);
+            *(int*)((nint)right + 4) = unchecked((int)sizeRef);
+        }
+    }
+
+    internal static unsafe std.fn* ang(std.ec* self, std.fn* retRef)
+    {
+        return retRef;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool anh(std.ec* self)
+    {
+        // Emptiness is decided by the count at offset 4, not by the head links.
+        return *(int*)((nint)self + 4) == 0;
+    }
+
+    internal static unsafe uint ani(std.ec* self)
+    {
+        // Same limit as the vector: nodes are also 12 bytes.
+        return 357913941U;
+    }
+
+    internal static unsafe uint anj(std.ec* self)
+    {
+        return unchecked((uint)(*(int*)((nint)self + 4)));
+    }
+
+    internal static unsafe std.fo* anl(std.ec* self, std.fo* bRef)
+    {
+        anp(self, bRef);
+        return bRef;
+    }
+
+    internal static unsafe std.fo* anm(std.ec* self, std.fo* bRef)
+    {
+        anq(self, bRef);
+        return bRef;
+    }
+
+    internal static unsafe std.dp* ann(std.ec* self, std.dp* retRef)
+    {
+        anu(self, retRef);
+        return retRef;
+    }
+
+    internal static unsafe std.dp* ano(std.ec* self, std.dp* retRef)
+    {
+        anv(self, retRef);
+        return retRef;
+    }
+
+    internal static unsafe std.dn* ans(std.ec* self, std.dn* retRef)
+    {
+        *(int*)retRef = *(int*)self;
+        return retRef;
+    }
+
+    internal static unsafe std.fq* ans(std.ec* self, std.fq* retRef)
+    {
+        *(int*)retRef = *(int*)self;
+        return retRef;
+    }
+
+    internal static unsafe std.dp* anu(std.ec* self, std.dp* retRef)
+    {
+        *(int*)retRef = *(int*)self;
+        return retRef;
+    }
+
+    internal static unsafe std.ds* anu(std.ec* self, std.ds* retRef)
+    {
+        *(int*)retRef = *(int*)self;
+        return retRef;
+    }
+
+    internal static unsafe void anz(std.ec* self, std.ec* right)
+    {
+        std.fl* pnodeValRef = *(std.fl**)self;
+        *(int*)self = *(int*)right;
+        *(int*)right = (int)pnodeValRef;
+        uint sizeRef = unchecked((uint)*(int*)((nint)self + 4));
+        *(int*)((nint)self + 4) = *(int*)((nint)right + 4);
+        *(int*)((nint)right + 4) = unchecked((int)sizeRef);
+    }
+
+    internal static unsafe std.ec* bxe(std.ec* self, std.ec* right)
+    {
+        if (self != right)
+        {
+            // amt runs on self before the swap, so right ends up holding self's head after amt.
+            amt(self);
+            std.fl* pnodeValRef = *(std.fl**)self;
+            *(int*)self = *(int*)right;
+            *(int*)right = (int)pnodeValRef;
+            uint sizeRef = unchecked((uint)*(int*)((nint)self + 4));
+            *(int*)((nint)self + 4) = *(int*)((nint)right + 4);
+            *(int*)((nint)right + 4) = unchecked((int)sizeRef);
+        }
+
+        return self;
+    }
+
+    internal static unsafe std.ec* any(std.ec* self, std.fn* allocator)
+    {
+        *(int*)self = 0;
+        *(int*)((nint)self + 4) = 0;
+        *(int*)self = (int)alw((std.ea*)self, 0, 0);
+        return self;
+    }
+
+    internal static unsafe std.ec* any(std.ec* self)
+    {
+        *(int*)self = 0;
+        *(int*)((nint)self + 4) = 0;
+        *(int*)self = (int)alw((std.ea*)self, 0, 0);
+        return self;
+    }
+
+    internal static unsafe std.cw* aob(std.em* self, std.cw* retRef)
+    {
+        *(int*)retRef = *(int*)self;
+        return retRef;
+    }
+
+    internal static unsafe void aod(std.fy* pnode)
+    {
+        ye((void*)(*(int*)pnode), 1, 28);
+    }
+
+    internal static unsafe void aoe(std.gd* pnode)
+    {
+        ye((void*)(*(int*)pnode), 1, 24);
+    }
+
+    internal static unsafe void aoi(std.gg* pnode)
+    {
+        ye((void*)(*(int*)pnode), 1, 28);
+    }
+
+    internal static unsafe void aok(std.gk* pnode)
+    {
+        ye((void*)(*(int*)pnode), 1, 28);
+    }
+
+    internal static unsafe void aom(std.gn* pnode)
+    {
+        ye((void*)(*(int*)pnode), 1, 248);
+    }
+
+    internal static unsafe std.di* aoo(std.du* self, std.di* retRef)
+    {
+        *(int*)retRef = *(int*)self;
+        return retRef;
+    }
+
+    internal static unsafe std.du* aoq(std.du* self, std.du* right)
+    {
+        if (self != right)
+        {
+            // The self check keeps apf from running on the source before arr copies from it.
+            apf(self);
+            std.du._Copy_tag tag = default;
+            arr(self, right, tag);
+        }
+
+        return self;
+    }
+
+    internal static unsafe void aor(std.fi* self)
+    {
+        // A null first pointer means no buffer exists and nothing is done. Each 4-byte item is
+        // destroyed, then the buffer is freed with its capacity in items: 40 bytes between first
+        // and end of storage gives 10. All three pointers are then zeroed, so a second call does
+        // nothing.
+        uint valRef = unchecked((uint)*(int*)self);
+        if (valRef != 0)
+        {
+            ATL.aa* end = *(ATL.aa**)((nint)self + 4);
+            for (ATL.aa* item = unchecked((ATL.aa*)valRef); item != end; item = (ATL.aa*)((nint)item + 4))
+            {
+                bsd(item);
+            }
+
+            valRef = unchecked((uint)*(int*)self);
+            ye((void*)valRef, unchecked((uint)((int)((uint)*(int*)((nint)self + 8) - valRef) >> 2)), 4);
+            *(int*)self = 0;
+            *(int*)((nint)self + 4) = 0;
+            *(int*)((nint)self + 8) = 0;
+        }
+    }
+
+    /// <summary>
+    /// Destroys the items but keeps the buffer: last is reset to first and capacity is unchanged.
+    /// </summary>
+    internal static unsafe void aot(std.fi* self)
+    {
+        ATL.aa* end = *(ATL.aa**)((nint)self + 4);
+        ATL.aa* item = *(ATL.aa**)self;
+        if (item != end)
+        {
+            do
+            {
+                bsd(item);
+                item = (ATL.aa*)((nint)item + 4);
+            }
+            while (item != end);
+        }
+
+        *(int*)((nint)self + 4) = *(int*)self;
+    }
+
+    internal static unsafe std.db* aox(std.en* self, std.db* retRef)
+    {
+        *(int*)retRef = *(int*)self;
+        return retRef;
+    }
+
+    internal static unsafe void aoz(std.gd* self, std.fv* pnode)
+    {
+        ye(pnode, 1, 24);
+    }
+
+    /// <summary>
+    /// Frees a subtree by recursing into the child at offset 8 and looping along the child at
+    /// offset 0, so recursion depth follows only one side. A node whose byte at 13 is nonzero is
+    /// the sentinel and ends the walk. Nodes are 24 bytes.
+    /// </summary>
+    internal static unsafe void api(std.em* self, std.gr* rootnode)
+    {
+        std.gr* pnodeValRef = rootnode;
+        std.gr* pnode;
+        if (*(sbyte*)((nint)rootnode + 13) == 0)
+        {
+            do
+            {
+                api(self, *(std.gr**)((nint)pnodeValRef + 8));
+                // The next node is read before this one is freed. Reading it after ye would touch
+                // released memory.
+                pnode = unchecked((std.gr*)(*(int*)pnodeValRef));
+                ye(rootnode, 1, 24);
+                pnodeValRef = pnode;
+                rootnode = pnode;
+            }
+            while (*(sbyte*)((nint)pnode + 13) == 0);
+        }
+    }
+
+    internal static unsafe void apn(std.en* self, std.gv* rootnode)
+    {
+        std.gv* pnodeValRef = rootnode;
+        std.gv* pnode;
+        if (*(sbyte*)((nint)rootnode + 13) == 0)
+        {
+            do
+            {
+                apn(self, *(std.gv**)((nint)pnodeValRef + 8));
+                pnode = unchecked((std.gv*)(*(int*)pnodeValRef));
+                ye(rootnode, 1, 28);
+                pnodeValRef = pnode;
+                rootnode = pnode;
+            }
+            while (*(sbyte*)((nint)pnode + 13) == 0);
+        }
+    }
+
+    internal static unsafe void apr(std.ew* self, std.gf* rootnode)
+    {
+        std.gf* pnodeValRef = rootnode;
+        std.gf* pnode;
+        if (*(sbyte*)((nint)rootnode + 13) == 0)
+        {
+            do
+            {
+                apr(self, *(std.gf**)((nint)pnodeValRef + 8));
+                pnode = unchecked((std.gf*)(*(int*)pnodeValRef));
+                // The value at offset 16 is destroyed before its 28-byte node is freed.
+                atl((std.ev*)((nint)rootnode + 16), 0);
+                ye(rootnode, 1, 28);
+                pnodeValRef = pnode;
+                rootnode = pnode;
+            }
+            while (*(sbyte*)((nint)pnode + 13) == 0);
+        }
+    }
+
+    internal static unsafe void apu(std.dv* self, std.gi* rootnode)
+    {
+        std.gi* pnodeValRef = rootnode;
+        std.gi* pnode;
+        if (*(sbyte*)((nint)rootnode + 13) == 0)
+        {
+            do
+            {
+                apu(self, *(std.gi**)((nint)pnodeValRef + 8));
+                pnode = unchecked((std.gi*)(*(int*)pnodeValRef));
+                // The value at offset 16 is destroyed before its 28-byte node is freed.
+                atm((std.ez*)((nint)rootnode + 16), 0);
+                ye(rootnode, 1, 28);
+                pnodeValRef = pnode;
+                rootnode = pnode;
+            }
+            while (*(sbyte*)((nint)pnode + 13) == 0);
+        }
+    }
+
+    internal static unsafe void apx(std.du* self, std.gx* rootnode)
+    {
+        std.gx* pnodeValRef = rootnode;
+        std.gx* pnode;
+        if (*(sbyte*)((nint)rootnode + 13) == 0)
+        {
+            do
+            {
+                apx(self, *(std.gx**)((nint)pnodeValRef + 8));
+                pnode = unchecked((std.gx*)(*(int*)pnodeValRef));
+                // The EscGridStyle at offset 24 is destroyed before its 248-byte node is freed.
+                bgw((EscGridStyle*)((nint)rootnode + 24));
+                ye(rootnode, 1, 248);
+                pnodeValRef = pnode;
+                rootnode = pnode;
+            }
+            while (*(sbyte*)((nint)pnode + 13) == 0);
+        }
+    }
+
+    internal static unsafe void aqj(std.eq* self, std.fv* rootnode)
+    {
+        std.fv* pnodeValRef = rootnode;
+        std.fv* pnode;
+        if (*(sbyte*)((nint)rootnode + 13) == 0)
+        {
+            do
+            {
+                aqj(self, *(std.fv**)((nint)pnodeValRef + 8));
+                pnode = unchecked((std.fv*)(*(int*)pnodeValRef));
+                ye(rootnode, 1, 24);
+                pnodeValRef = pnode;
+                rootnode = pnode;
+            }
+            while (*(sbyte*)((nint)pnode + 13) == 0);
+        }
+    }
+
+    /// <summary>
+    /// Copies 36-byte covered-cell records front to back, assigning the range at offset 4 and the
+    /// item at offset 32. It returns the end of the destination. Because the copy runs forward,
+    /// dest must not start inside (first, last).
+    /// </summary>
+    internal static unsafe EscGridCoveredCell* aqs(EscGridCoveredCell* first, EscGridCoveredCell* last, EscGridCoveredCell* dest)
+    {
+        EscGridCoveredCell* pmyValOldRef = dest;
+        EscGridCoveredCell* pmy = first;
+        if (first != last)
+        {
+            // offset is source minus destination, so each source field is reached from the
+            // destination pointer plus offset.
+            int offset = unchecked((int)((nint)first - (nint)dest));
+            do
+            {
+                yl((EscGridRange*)((nint)pmyValOldRef + 4), (EscGridRange*)((nint)pmyValOldRef + offset + 4));
+                bsc((ATL.aa*)((nint)pmyValOldRef + 32), (ATL.aa*)((nint)pmy + 32));
+                pmyValOldRef = unchecked((EscGridCoveredCell*)((nint)pmyValOldRef + 36));
+                pmy = unchecked((EscGridCoveredCell*)((nint)pmy + 36));
+            }
+            while (pmy != last);
+        }
+
+        return pmyValOldRef;
+    }
+
+    internal static unsafe void are(std.ec* self, std.dr pred)
+    {
+        std.fl* pnodeValRef;
+        std.fl* pnodeValRef_2 = *(std.fl**)self;
+        std.fl* pnodeValRef_1 = *(std.fl**)pnodeValRef_2;
+        std.fl* pnode;
+        // Removes each node whose stored pointer equals its predecessor's. Only adjacent
+        // duplicates go, and pointers are compared, not range contents. An empty or one-element
+        // list is left unchanged.
+        for (pnodeValRef = *(std.fl**)pnodeValRef_1; pnodeValRef != pnodeValRef_2; pnodeValRef = pnode)
+        {
+            if (*(int*)((nint)pnodeValRef_1 + 8) == *(int*)((nint)pnodeValRef + 8))
+            {
+                // The node is unlinked before it is freed. The predecessor stays the same, so a
+                // run of equal entries collapses to one.
+                pnode = unchecked((std.fl*)(*(int*)pnodeValRef));
+                *(int*)pnodeValRef_1 = unchecked((int)pnode);
+                *(int*)((nint)pnode + 4) = (int)pnodeValRef_1;
+                ye(pnodeValRef, 1, 12);
+                *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + -1;
+            }
+            else
+            {
+                pnodeValRef_1 = pnodeValRef;
+                pnode = unchecked((std.fl*)(*(int*)pnodeValRef));
+            }
+        }
+    }
+
+    internal static unsafe void ars(std.hc* self, std.gv** ptr)
+    {
+    }
+
+    internal static unsafe System.Windows.Forms.DataGridView art(Microsoft.VisualC.MFC.he* self)
+    {
+        // The control site sits at offset 116. A null site gives null, and so does a hosted
+        // control that is not a DataGridView.
+        Microsoft.VisualC.MFC.CWinFormsControlSite* _mySiteValRef = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)self + 116);
+        System.Windows.Forms.Control control = null;
+        if (_mySiteValRef != null)
+        {
+            control = acp(_mySiteValRef);
+        }
+
+        return control as System.Windows.Forms.DataGridView;
+    }
+
+    /// <summary>
+    /// Replaces the whole contents with [first, last). The buffer is replaced only when the new
+    /// count exceeds capacity. A large enough buffer is reused.
+    /// </summary>
+    internal static unsafe void asg(std.ee* self, EscSortInfo* first, EscSortInfo* last, std.forward_iterator_tag tag)
+    {
+        uint grown;
+        uint half;
+        uint count = unchecked((uint)(int)(((nint)last - (nint)first) / 12));
+        int capacity = (*(int*)((nint)self + 8) - *(int*)self) / 12;
+        if (unchecked((uint)capacity) < count)
+        {
+            uint oldCapacity = unchecked((uint)capacity);
+            half = oldCapacity >> 1;
+            // Growth is by half again: capacity 10 becomes 15. If old + old/2 would pass the
+            // maximum, grown is 0 and the requested count wins below.
+            if (357913941 - half < oldCapacity)
+            {
+                grown = 0U;
+            }
+            else
+            {
+                grown = half + oldCapacity;
+            }
+
+            uint newCapacity = grown;
+            uint chosen;
+            if (newCapacity >= count)
+            {
+                chosen = newCapacity;
+            }
+            else
+            {
+                // When one and a half times is still too small, exactly the requested count is
+                // used: capacity 10 with 20 new elements gives 20.
+                chosen = count;
+            }
+
+            newCapacity = chosen;
+            aju(self);
+            aka(self, newCapacity);
+        }
+
+        // Copying always starts at the first slot, and the end auf returns becomes the new last
+        // pointer at offset 4.
+        EscSortInfo* valRef_1 = *(EscSortInfo**)self;
+        std._Any_tag anyTag = default;
+        std._General_ptr_iterator_tag ptrTag = default;
+        *(int*)((nint)self + 4) = (int)auf(first, last, valRef_1, (std.fc*)self, ptrTag, anyTag);
+    }
+
+    internal static unsafe std.hn* asu(std.hn* self, HWND__** hw)
+    {
+        *(int*)self = (int)hw;
+        return self;
+    }
+
+    internal static unsafe std.ho* asv(std.ho* self, int* n)
+    {
+        *(int*)self = (int)n;
+        return self;
+    }
+
+    internal static unsafe std.hp* asw(std.hp* self, uint* h)
+    {
+        *(int*)self = (int)h;
+        return self;
+    }
+
+    internal static unsafe std.hq* asx(std.hq* self, uint* h)
+    {
+        *(int*)self = (int)h;
+        return self;
+    }
+
+    internal static unsafe EscSortInfo* asz(EscSortInfo* first, EscSortInfo* last, EscSortInfo* dest, std.fc* allocator)
+    {
+        std._Any_tag anyTag = default;
+        std._General_ptr_iterator_tag ptrTag = default;
+        return auc(first, last, dest, allocator, ptrTag, anyTag);
+    }
+
+    internal static unsafe EscSortInfo* ata(EscSortInfo* first, EscSortInfo* last, EscSortInfo* dest)
+    {
+        // size is in bytes, not elements: 3 elements copy 36 bytes. memmove allows the ranges to
+        // overlap.
+        uint size = unchecked((uint)(int)((nint)last - (nint)first));
+        memmove(dest, first, size);
+        return unchecked((EscSortInfo*)((nint)size + (nint)dest));
+    }
+
+    internal static unsafe EscSortInfo* atb(EscSortInfo* first, EscSortInfo* last, EscSortInfo* dest, std.fc* allocator)
+    {
+        std._Any_tag anyTag = default;
+        std._General_ptr_iterator_tag ptrTag = default;
+        return aud(first, last, dest, allocator, ptrTag, anyTag);
+    }
+
+    internal static unsafe EscSortInfo* atd(EscSortInfo* first, EscSortInfo* last, EscSortInfo* dest, std.fc* allocator)
+    {
+        std._Any_tag anyTag = default;
+        std._General_ptr_iterator_tag ptrTag = default;
+        return auf(first, last, dest, allocator, ptrTag, anyTag);
+    }
+
+    internal static unsafe void atn(std.gs* pnode)
+    {
+        ye((void*)(*(int*)pnode), 1, 24);
+    }
+
+    internal static unsafe void aun(std.ew* self, std.gf* newnode)
+    {
+        atl((std.ev*)((nint)newnode + 16), 0);
+        ye(newnode, 1, 28);
+    }
+
+    internal static unsafe void aup(std.dv* self, std.gi* newnode)
+    {
+        atm((std.ez*)((nint)newnode + 16), 0);
+        ye(newnode, 1, 28);
+    }
+
+    internal static unsafe void aur(std.du* self, std.gx* newnode)
+    {
+        bgw((EscGridStyle*)((nint)newnode + 24));
+        ye(newnode, 1, 248);
+    }
+
+    internal static unsafe int avm(CWnd* self, tagCREATESTRUCTW* createStruct)
+    {
+        return bts(self);
+    }
+
+    internal static unsafe void avq(Microsoft.VisualC.MFC.CControlCreationInfoEx* self)
+    {
+        // The handle is freed and its slot zeroed. Calling this again casts a zero value to
+        // GCHandle, which throws InvalidOperationException.
+        int* handleSlot = (int*)((nint)self + 4);
+        GCHandle gCHandleRef = (GCHandle)(IntPtr)(*handleSlot);
+        gCHandleRef.Free();
+        *handleSlot = 0;
+    }
+
+    internal static unsafe CRuntimeClass* avr()
+    {
+        return brx();
+    }
+
+    internal static unsafe void avv(Microsoft.VisualC.MFC.he* self)
+    {
+        brz((CWnd*)self);
+    }
+
+    internal static unsafe AFX_MSGMAP* avx(EscGridBaseWnd* self)
+    {
+        return avy();
+    }
+
+    internal static unsafe void avz(EscGridBaseWnd* self, uint type, int cx, int cy)
+    {
+        bts((CWnd*)self);
+        CWnd* pfvalRef = (CWnd*)((nint)self + 144);
+        // The child window at offset 144 is resized only once its handle at offset 32 names a live
+        // window, so size events before it exists are ignored. It is placed at (0, 0) to fill the
+        // client area.
+        if (IsWindow((pfvalRef != null) ? (*(int*)((nint)pfvalRef + 32)) : 0) != 0)
+        {
+            bsz(pfvalRef, 0, 0, cx, cy, 1);
+        }
+    }
+
+    internal static unsafe int awa(EscGridBaseWnd* self, uint flags, short delta, CPoint point)
+    {
+        // Wheel scrolling is forwarded only while the value at offset 792 is nonzero. Otherwise
+        // only the base handler runs.
+        if (*(int*)((nint)self + 792) != 0)
+        {
+            // 120 is one wheel notch. Integer division drops partial notches: a delta of 60 posts
+            // nothing, and -240 posts two downward steps.
+            int steps = delta / 120;
+            bool up = true;
+            if (steps < 0)
+            {
+                up = false;
+                steps = -steps;
+            }
+
+            if (0 < steps)
+            {
+                int remaining = steps;
+                do
+                {
+                    // One WM_VSCROLL per notch goes to the window whose handle is at offset 176,
+                    // with 0 for line up or 1 for line down. The messages are posted, so scrolling
+                    // happens after this handler returns.
+                    PostMessageW(*(int*)((nint)self + 176), 277, unchecked((uint)((up) ? 0 : 1)), 0);
+                    remaining--;
+                }
+                while ((uint)remaining > 0U);
+            }
+        }
+
+        return bts((CWnd*)self);
+    }
+
+    internal static unsafe void awb(EscGridBaseWnd* self, object sender, EventArgs e)
+    {
+    }
+
+    internal static unsafe void awc(EscGridBaseWnd* self, object sender, EventArgs e)
+    {
+    }
+
+    internal static unsafe void awd(EscGridBaseWnd* self, object sender, EventArgs e)
+    {
+    }
+
+    internal static unsafe void awe(EscGridBaseWnd* self, object sender, EventArgs e)
+    {
+    }
+
+    internal static unsafe void awf(EscGridBaseWnd* self, object sender, EventArgs e)
+    {
+    }
+
+    internal static unsafe void awg(EscGridBaseWnd* self, object sender, EventArgs e)
+    {
+    }
+
+    internal static unsafe void awh(EscGridBaseWnd* self, object sender, EventArgs e)
+    {
+    }
+
+    internal static unsafe void awi(EscGridBaseWnd* self, object sender, DataGridViewAutoSizeColumnModeEventArgs e)
+    {
+    }
+
+    internal static unsafe void awj(EscGridBaseWnd* self, object sender, DataGridViewAutoSizeColumnsModeEventArgs e)
+    {
+    }
+
+    internal static unsafe void awk(EscGridBaseWnd* self, object sender, DataGridViewAutoSizeModeEventArgs e)
+    {
+    }
+
+    internal static unsafe void awl(EscGridBaseWnd* self, object sender, EventArgs e)
+    {
+    }
+
+    internal static unsafe void awm(EscGridBaseWnd* self, object sender, EventArgs e)
+    {
+    }
+
+    internal static unsafe void awn(EscGridBaseWnd* self, object sender, EventArgs e)
+    {
+    }
+
+    internal static unsafe void awo(EscGridBaseWnd* self, object sender, QuestionEventArgs e)
+    {
+    }
+
+    internal static unsafe void awq(EscGridBaseWnd* self, object sender, EventArgs e)
+    {
+    }
+
+    internal static unsafe void aws(EscGridBaseWnd* self, object sender, DataGridViewCellEventArgs e)
+    {
+    }
+
+    internal static unsafe void awt(EscGridBaseWnd* self, object sender, DataGridViewCellEventArgs e)
+    {
+    }
+
+    internal static unsafe void awu(EscGridBaseWnd* self, object sender, DataGridViewCellEventArgs e)
+    {
+    }
+
+    internal static unsafe void awv(EscGridBaseWnd* self, object sender, DataGridViewCellContextMenuStripNeededEventArgs e)
+    {
+    }
+
+    internal static unsafe void awx(EscGridBaseWnd* self, object sender, DataGridViewCellEventArgs e)
+    {
+    }
+
+    internal static unsafe void awy(EscGridBaseWnd* self, object sender, DataGridViewCellEventArgs e)
+    {
+    }
+
+    internal static unsafe void awz(EscGridBaseWnd* self, object sender, DataGridViewCellEventArgs e)
+    {
+    }
+
+    internal static unsafe void axa(EscGridBaseWnd* self, object sender, DataGridViewCellErrorTextNeededEventArgs e)
+    {
+    }
+
+    internal static unsafe void axb(EscGridBaseWnd* self, object sender, DataGridViewCellFormattingEventArgs e)
+    {
+        // Row and column are shifted up by one, so the first data cell is (1, 1) and a header
+        // index of -1 becomes 0.
+        uint row = unchecked((uint)(e.RowIndex + 1));
+        uint column = unchecked((uint)(e.ColumnIndex + 1));
+        uint colour = agm(*(int*)((nint)self + 136), row, column);
+        // The value is read as a COLORREF: low byte red, next green, next blue. The top byte is
+        // ignored and alpha is always 255. Example: 0x00FF8040 gives red 0x40, green 0x80, blue
+        // 0xFF.
+        Color backColor = Color.FromArgb((int)(byte)colour, (int)(byte)((ushort)colour >> 8), (int)(byte)(colour >> 16));
+        e.CellStyle.BackColor = backColor;
+        // Using the same colour for selection keeps a selected cell showing its own colour instead
+        // of the grid highlight.
+        e.CellStyle.SelectionBackColor = backColor;
+    }
+
+    internal static unsafe void axc(EscGridBaseWnd* self, object sender, DataGridViewCellEventArgs e)
+    {
+    }
+
+    internal static unsafe void axd(EscGridBaseWnd* self, object sender, DataGridViewCellMouseEventArgs e)
+    {
+    }
+
+    internal static unsafe void axe(EscGridBaseWnd* self, object sender, DataGridViewCellMouseEventArgs e)
+    {
+    }
+
+    internal static unsafe void axg(EscGridBaseWnd* self, object sender, DataGridViewCellEventArgs e)
+    {
+    }
+}
