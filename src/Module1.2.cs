@@ -86,14 +86,14 @@ partial class Module1
     internal static unsafe void akt(std.ee* self)
     {
         // Trims spare capacity. Nothing happens when last already equals end of storage. An empty
-        // vector goes to aju, otherwise ajw gets the current size.
+        // vector goes to Tidy, otherwise ajw gets the current size.
         uint pb = unchecked((uint)*(int*)((nint)self + 4));
         if (*(int*)((nint)self + 8) != unchecked((int)pb))
         {
             uint pa = unchecked((uint)*(int*)self);
             if (pa == pb)
             {
-                aju(self);
+                Tidy(self);
                 return;
             }
 
@@ -168,7 +168,7 @@ partial class Module1
 
     internal static unsafe void ali(std.ee* self)
     {
-        aju(self);
+        Tidy(self);
     }
 
     internal static unsafe std.dk* bwh(std.ee* self, std.dk* retRef, std.dj @where, EscSortInfo* val)
@@ -213,11 +213,11 @@ partial class Module1
 
     internal static unsafe std.ee* bwo(std.ee* self, std.ee* right)
     {
-        // Self-assignment is skipped. Otherwise aju would run on the source before its pointers
+        // Self-assignment is skipped. Otherwise Tidy would run on the source before its pointers
         // are taken.
         if (self != right)
         {
-            aju(self);
+            Tidy(self);
             *(int*)self = *(int*)right;
             *(int*)((nint)self + 4) = *(int*)((nint)right + 4);
             *(int*)((nint)self + 8) = *(int*)((nint)right + 8);
@@ -342,7 +342,7 @@ partial class Module1
     /// </summary>
     internal static unsafe void alx(std.ea* self, std.fl* pnode)
     {
-        ye(pnode, 1, 12);
+        DeallocateArray(pnode, 1, 12);
     }
 
     internal static unsafe std.fl* aly(std.ea* self)
@@ -360,7 +360,7 @@ partial class Module1
 
     internal static unsafe void amb(std.ea* self)
     {
-        ye((void*)(*(int*)self), 1, 12);
+        DeallocateArray((void*)(*(int*)self), 1, 12);
     }
 
     /// <summary>
@@ -395,7 +395,7 @@ partial class Module1
 
     internal static unsafe void amf(std.eb* self, std.fl* pnode)
     {
-        ye(pnode, 1, 12);
+        DeallocateArray(pnode, 1, 12);
     }
 
     internal static unsafe std.eb* yp(std.eb* self)
@@ -603,27 +603,27 @@ partial class Module1
 
     internal static unsafe void aod(std.fy* pnode)
     {
-        ye((void*)(*(int*)pnode), 1, 28);
+        DeallocateArray((void*)(*(int*)pnode), 1, 28);
     }
 
     internal static unsafe void aoe(std.gd* pnode)
     {
-        ye((void*)(*(int*)pnode), 1, 24);
+        DeallocateArray((void*)(*(int*)pnode), 1, 24);
     }
 
     internal static unsafe void aoi(std.gg* pnode)
     {
-        ye((void*)(*(int*)pnode), 1, 28);
+        DeallocateArray((void*)(*(int*)pnode), 1, 28);
     }
 
     internal static unsafe void aok(std.gk* pnode)
     {
-        ye((void*)(*(int*)pnode), 1, 28);
+        DeallocateArray((void*)(*(int*)pnode), 1, 28);
     }
 
     internal static unsafe void aom(std.gn* pnode)
     {
-        ye((void*)(*(int*)pnode), 1, 248);
+        DeallocateArray((void*)(*(int*)pnode), 1, 248);
     }
 
     internal static unsafe std.di* aoo(std.du* self, std.di* retRef)
@@ -661,7 +661,7 @@ partial class Module1
             }
 
             valRef = unchecked((uint)*(int*)self);
-            ye((void*)valRef, unchecked((uint)((int)((uint)*(int*)((nint)self + 8) - valRef) >> 2)), 4);
+            DeallocateArray((void*)valRef, unchecked((uint)((int)((uint)*(int*)((nint)self + 8) - valRef) >> 2)), 4);
             *(int*)self = 0;
             *(int*)((nint)self + 4) = 0;
             *(int*)((nint)self + 8) = 0;
@@ -696,7 +696,7 @@ partial class Module1
 
     internal static unsafe void aoz(std.gd* self, std.fv* pnode)
     {
-        ye(pnode, 1, 24);
+        DeallocateArray(pnode, 1, 24);
     }
 
     /// <summary>
@@ -713,10 +713,10 @@ partial class Module1
             do
             {
                 api(self, *(std.gr**)((nint)pnodeValRef + 8));
-                // The next node is read before this one is freed. Reading it after ye would touch
+                // The next node is read before this one is freed. Reading it after the free would touch
                 // released memory.
                 pnode = unchecked((std.gr*)(*(int*)pnodeValRef));
-                ye(rootnode, 1, 24);
+                DeallocateArray(rootnode, 1, 24);
                 pnodeValRef = pnode;
                 rootnode = pnode;
             }
@@ -734,7 +734,7 @@ partial class Module1
             {
                 apn(self, *(std.gv**)((nint)pnodeValRef + 8));
                 pnode = unchecked((std.gv*)(*(int*)pnodeValRef));
-                ye(rootnode, 1, 28);
+                DeallocateArray(rootnode, 1, 28);
                 pnodeValRef = pnode;
                 rootnode = pnode;
             }
@@ -754,7 +754,7 @@ partial class Module1
                 pnode = unchecked((std.gf*)(*(int*)pnodeValRef));
                 // The value at offset 16 is destroyed before its 28-byte node is freed.
                 atl((std.ev*)((nint)rootnode + 16), 0);
-                ye(rootnode, 1, 28);
+                DeallocateArray(rootnode, 1, 28);
                 pnodeValRef = pnode;
                 rootnode = pnode;
             }
@@ -774,7 +774,7 @@ partial class Module1
                 pnode = unchecked((std.gi*)(*(int*)pnodeValRef));
                 // The value at offset 16 is destroyed before its 28-byte node is freed.
                 atm((std.ez*)((nint)rootnode + 16), 0);
-                ye(rootnode, 1, 28);
+                DeallocateArray(rootnode, 1, 28);
                 pnodeValRef = pnode;
                 rootnode = pnode;
             }
@@ -794,7 +794,7 @@ partial class Module1
                 pnode = unchecked((std.gx*)(*(int*)pnodeValRef));
                 // The EscGridStyle at offset 24 is destroyed before its 248-byte node is freed.
                 bgw((EscGridStyle*)((nint)rootnode + 24));
-                ye(rootnode, 1, 248);
+                DeallocateArray(rootnode, 1, 248);
                 pnodeValRef = pnode;
                 rootnode = pnode;
             }
@@ -812,7 +812,7 @@ partial class Module1
             {
                 aqj(self, *(std.fv**)((nint)pnodeValRef + 8));
                 pnode = unchecked((std.fv*)(*(int*)pnodeValRef));
-                ye(rootnode, 1, 24);
+                DeallocateArray(rootnode, 1, 24);
                 pnodeValRef = pnode;
                 rootnode = pnode;
             }
@@ -836,7 +836,7 @@ partial class Module1
             int offset = unchecked((int)((nint)first - (nint)dest));
             do
             {
-                yl((EscGridRange*)((nint)pmyValOldRef + 4), (EscGridRange*)((nint)pmyValOldRef + offset + 4));
+                RangeAssign((EscGridRange*)((nint)pmyValOldRef + 4), (EscGridRange*)((nint)pmyValOldRef + offset + 4));
                 bsc((ATL.aa*)((nint)pmyValOldRef + 32), (ATL.aa*)((nint)pmy + 32));
                 pmyValOldRef = unchecked((EscGridCoveredCell*)((nint)pmyValOldRef + 36));
                 pmy = unchecked((EscGridCoveredCell*)((nint)pmy + 36));
@@ -865,7 +865,7 @@ partial class Module1
                 pnode = unchecked((std.fl*)(*(int*)pnodeValRef));
                 *(int*)pnodeValRef_1 = unchecked((int)pnode);
                 *(int*)((nint)pnode + 4) = (int)pnodeValRef_1;
-                ye(pnodeValRef, 1, 12);
+                DeallocateArray(pnodeValRef, 1, 12);
                 *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + -1;
             }
             else
@@ -888,7 +888,7 @@ partial class Module1
         System.Windows.Forms.Control control = null;
         if (_mySiteValRef != null)
         {
-            control = acp(_mySiteValRef);
+            control = GetSiteControl(_mySiteValRef);
         }
 
         return control as System.Windows.Forms.DataGridView;
@@ -933,16 +933,14 @@ partial class Module1
             }
 
             newCapacity = chosen;
-            aju(self);
+            Tidy(self);
             aka(self, newCapacity);
         }
 
-        // Copying always starts at the first slot, and the end auf returns becomes the new last
+        // Copying always starts at the first slot, and the end ata returns becomes the new last
         // pointer at offset 4.
         EscSortInfo* valRef_1 = *(EscSortInfo**)self;
-        std._Any_tag anyTag = default;
-        std._General_ptr_iterator_tag ptrTag = default;
-        *(int*)((nint)self + 4) = (int)auf(first, last, valRef_1, (std.fc*)self, ptrTag, anyTag);
+        *(int*)((nint)self + 4) = (int)ata(first, last, valRef_1);
     }
 
     internal static unsafe std.hn* asu(std.hn* self, HWND__** hw)
@@ -971,9 +969,7 @@ partial class Module1
 
     internal static unsafe EscSortInfo* asz(EscSortInfo* first, EscSortInfo* last, EscSortInfo* dest, std.fc* allocator)
     {
-        std._Any_tag anyTag = default;
-        std._General_ptr_iterator_tag ptrTag = default;
-        return auc(first, last, dest, allocator, ptrTag, anyTag);
+        return ata(first, last, dest);
     }
 
     internal static unsafe EscSortInfo* ata(EscSortInfo* first, EscSortInfo* last, EscSortInfo* dest)
@@ -987,39 +983,35 @@ partial class Module1
 
     internal static unsafe EscSortInfo* atb(EscSortInfo* first, EscSortInfo* last, EscSortInfo* dest, std.fc* allocator)
     {
-        std._Any_tag anyTag = default;
-        std._General_ptr_iterator_tag ptrTag = default;
-        return aud(first, last, dest, allocator, ptrTag, anyTag);
+        return ata(first, last, dest);
     }
 
     internal static unsafe EscSortInfo* atd(EscSortInfo* first, EscSortInfo* last, EscSortInfo* dest, std.fc* allocator)
     {
-        std._Any_tag anyTag = default;
-        std._General_ptr_iterator_tag ptrTag = default;
-        return auf(first, last, dest, allocator, ptrTag, anyTag);
+        return ata(first, last, dest);
     }
 
     internal static unsafe void atn(std.gs* pnode)
     {
-        ye((void*)(*(int*)pnode), 1, 24);
+        DeallocateArray((void*)(*(int*)pnode), 1, 24);
     }
 
     internal static unsafe void aun(std.ew* self, std.gf* newnode)
     {
         atl((std.ev*)((nint)newnode + 16), 0);
-        ye(newnode, 1, 28);
+        DeallocateArray(newnode, 1, 28);
     }
 
     internal static unsafe void aup(std.dv* self, std.gi* newnode)
     {
         atm((std.ez*)((nint)newnode + 16), 0);
-        ye(newnode, 1, 28);
+        DeallocateArray(newnode, 1, 28);
     }
 
     internal static unsafe void aur(std.du* self, std.gx* newnode)
     {
         bgw((EscGridStyle*)((nint)newnode + 24));
-        ye(newnode, 1, 248);
+        DeallocateArray(newnode, 1, 248);
     }
 
     internal static unsafe int avm(CWnd* self, tagCREATESTRUCTW* createStruct)

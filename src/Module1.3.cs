@@ -488,7 +488,7 @@ internal unsafe partial class Module1
         Control control = null;
         if (site != null)
         {
-            control = acp(site);
+            control = GetSiteControl(site);
         }
         if (control == null)
         {

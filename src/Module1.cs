@@ -270,7 +270,7 @@ internal partial class Module1
 
 	internal unsafe static EscGridRangeList* RangeListMoveAssign(EscGridRangeList* self, EscGridRangeList* other)
 	{
-		Module1.bxg((std.ec*)self, (std.ec*)other);
+		Module1.bxe((std.ec*)self, (std.ec*)other);
 		return self;
 	}
 
@@ -813,7 +813,7 @@ internal partial class Module1
 
 	internal unsafe static CWnd* GetGridWindow(EscGridBase* self)
 	{
-		return Module1.bbv(*(int*)((IntPtr)self + 8));
+		return Module1.BaseWnd_Wnd((EscGridBaseWnd*)(*(int*)((IntPtr)self + 8)));
 	}
 
 	/// <summary>

@@ -1,0 +1,457 @@
+using System.Linq;
+
+partial class Module1
+{
+    /// <summary>
+    /// Buys room for count elements of the EscSortInfo vector: first and last at the new block,
+    /// end of storage count * 12 bytes past it. The vector must hold no block.
+    /// </summary>
+    internal static unsafe void aka(std.ee* self, uint count)
+    {
+        int first = (int)AllocateArray(count, 12, true);
+        *(int*)self = first;
+        *(int*)((nint)self + 4) = first;
+        *(int*)((nint)self + 8) = first + unchecked((int)(count * 12));
+    }
+
+    /// <summary>
+    /// Moves the elements into a new block of exactly count elements, count not below the size,
+    /// and frees the old block.
+    /// </summary>
+    internal static unsafe void ajw(std.ee* self, uint count)
+    {
+        EscSortInfo* first = (EscSortInfo*)AllocateArray(count, 12, true);
+        EscSortInfo* last = ata(*(EscSortInfo**)self, *(EscSortInfo**)((nint)self + 4), first);
+        Tidy(self);
+        *(int*)self = (int)first;
+        *(int*)((nint)self + 4) = (int)last;
+        *(int*)((nint)self + 8) = (int)first + unchecked((int)(count * 12));
+    }
+
+    /// <summary>
+    /// Inserts count copies of *val before where and stores the first inserted position in
+    /// retRef. val may point into the vector: it is copied before any element moves. When the
+    /// spare capacity is too small, a block of CalculateGrowth(size + count) elements replaces
+    /// the old one.
+    /// </summary>
+    internal static unsafe void ajt(std.ee* self, std.dk* retRef, std.dj @where, uint count, EscSortInfo* val)
+    {
+        EscSortInfo copy = *val;
+        int offset = *(int*)&@where - *(int*)self;
+        if (ale(self) < count)
+        {
+            EscSortInfo* oldFirst = *(EscSortInfo**)self;
+            EscSortInfo* oldWhere = *(EscSortInfo**)&@where;
+            EscSortInfo* oldLast = *(EscSortInfo**)((nint)self + 4);
+            uint capacity = CalculateGrowth(self, akr(self) + count);
+            EscSortInfo* first = (EscSortInfo*)AllocateArray(capacity, 12, true);
+            ata(oldFirst, oldWhere, first);
+            EscSortInfo* last = ata(oldWhere, oldLast, (EscSortInfo*)((nint)first + offset + (int)(count * 12)));
+            Tidy(self);
+            *(int*)self = (int)first;
+            *(int*)((nint)self + 4) = (int)last;
+            *(int*)((nint)self + 8) = (int)first + unchecked((int)(capacity * 12));
+        }
+        else
+        {
+            EscSortInfo* at = *(EscSortInfo**)&@where;
+            *(int*)((nint)self + 4) = (int)ata(at, *(EscSortInfo**)((nint)self + 4), (EscSortInfo*)((nint)at + (int)(count * 12)));
+        }
+
+        EscSortInfo* inserted = (EscSortInfo*)(*(int*)self + offset);
+        asd(inserted, count, &copy, (std.fc*)self, default);
+        *(int*)retRef = (int)inserted;
+    }
+
+    internal static unsafe void ara(std.ee* self, std.dk* retRef, std.dj @where, EscSortInfo* val)
+    {
+        ajt(self, retRef, @where, 1, val);
+    }
+
+    /// <summary>
+    /// Constructs count copies of *val in an empty vector; nothing is bought for count 0.
+    /// </summary>
+    internal static unsafe void all(std.ee* self, uint count, EscSortInfo* val)
+    {
+        if (count != 0)
+        {
+            aka(self, count);
+            *(int*)((nint)self + 4) = (int)UninitializedFill(self, *(EscSortInfo**)self, count, val);
+        }
+    }
+
+    /// <summary>
+    /// Resizes to count elements. Elements past count are dropped; new elements are zeroed, in a
+    /// block grown by CalculateGrowth when the capacity is too small.
+    /// </summary>
+    internal static unsafe void aks(std.ee* self, uint count)
+    {
+        uint size = akr(self);
+        if (count > alf(self))
+        {
+            ajw(self, CalculateGrowth(self, count));
+        }
+
+        if (count > size)
+        {
+            EscSortInfo zero = default;
+            asd(*(EscSortInfo**)((nint)self + 4), count - size, &zero, (std.fc*)self, default);
+        }
+
+        *(int*)((nint)self + 4) = *(int*)self + unchecked((int)(count * 12));
+    }
+
+    /// <summary>
+    /// Copy construction: a block of exactly the source's size holds a copy of its elements.
+    /// </summary>
+    internal static unsafe std.ee* alh(std.ee* self, std.ee* right)
+    {
+        alj(self);
+        uint count = akr(right);
+        if (count != 0)
+        {
+            aka(self, count);
+            *(int*)((nint)self + 4) = (int)ata(*(EscSortInfo**)right, *(EscSortInfo**)((nint)right + 4), *(EscSortInfo**)self);
+        }
+
+        return self;
+    }
+
+    /// <summary>
+    /// Copy assignment: the source's elements replace the contents, as asg assigns a range.
+    /// </summary>
+    internal static unsafe std.ee* alj(std.ee* self, std.ee* right)
+    {
+        if (self != right)
+        {
+            asg(self, *(EscSortInfo**)right, *(EscSortInfo**)((nint)right + 4), default);
+        }
+
+        return self;
+    }
+
+    /// <summary>Reverse begin: the position of last.</summary>
+    internal static unsafe std.ff* aky(std.ee* self, std.ff* bRef)
+    {
+        *(int*)bRef = *(int*)((nint)self + 4);
+        return bRef;
+    }
+
+    /// <summary>Reverse end: the position of first.</summary>
+    internal static unsafe std.ff* akz(std.ee* self, std.ff* bRef)
+    {
+        *(int*)bRef = *(int*)self;
+        return bRef;
+    }
+
+    /// <summary>Writes count copies of *val from ptr on, 12 bytes apart.</summary>
+    internal static unsafe void asd(EscSortInfo* ptr, uint count, EscSortInfo* val, std.fc* allocator, std.dw tag)
+    {
+        for (; count != 0; count--)
+        {
+            *ptr = *val;
+            ptr = (EscSortInfo*)((nint)ptr + 12);
+        }
+    }
+
+    /// <summary>Clears the vector: last goes back to first, the block stays.</summary>
+    internal static unsafe void aog(std.et* self)
+    {
+        *(int*)((nint)self + 4) = *(int*)self;
+    }
+
+    /// <summary>
+    /// Buys a 12-byte list node linked to next and prev; with next 0 it is a head linked to
+    /// itself.
+    /// </summary>
+    internal static unsafe std.fl* alw(std.ea* self, int next, int prev)
+    {
+        std.fl* node = (std.fl*)AllocateArray(1, 12, true);
+        if (next == 0)
+        {
+            next = (int)node;
+            prev = (int)node;
+        }
+
+        *(int*)node = next;
+        *(int*)((nint)node + 4) = prev;
+        return node;
+    }
+
+    /// <summary>Frees every node but the head, which is linked to itself; the size becomes 0.</summary>
+    internal static unsafe void amt(std.ec* self)
+    {
+        std.fl* head = *(std.fl**)self;
+        std.fl* node = *(std.fl**)head;
+        while (node != head)
+        {
+            std.fl* next = *(std.fl**)node;
+            DeallocateArray(node, 1, 12);
+            node = next;
+        }
+
+        *(int*)head = (int)head;
+        *(int*)((nint)head + 4) = (int)head;
+        *(int*)((nint)self + 4) = 0;
+    }
+
+    /// <summary>
+    /// Stable sort by the stored range pointer, unsigned: equal pointers keep their order. The
+    /// nodes are relinked, none is copied.
+    /// </summary>
+    internal static unsafe void arc(std.ec* self, std.dq pred)
+    {
+        int head = *(int*)self;
+        int[] nodes = new int[anj(self)];
+        int node = *(int*)head;
+        for (int i = 0; i < nodes.Length; i++, node = *(int*)node)
+        {
+            nodes[i] = node;
+        }
+
+        int prev = head;
+        foreach (int sorted in nodes.OrderBy(n => unchecked((uint)*(int*)(n + 8))))
+        {
+            *(int*)prev = sorted;
+            *(int*)(sorted + 4) = prev;
+            prev = sorted;
+        }
+
+        *(int*)prev = head;
+        *(int*)(head + 4) = prev;
+    }
+
+    /// <summary>
+    /// Unlinks [first, last) from right and links it before where. count moves from right's size
+    /// to self's when they are two lists.
+    /// </summary>
+    internal static unsafe void amk(std.ec* self, std.dp where, std.ec* right, std.dp first, std.dp last, uint count)
+    {
+        if (self != right)
+        {
+            *(int*)((nint)self + 4) += unchecked((int)count);
+            *(int*)((nint)right + 4) -= unchecked((int)count);
+        }
+
+        int at = *(int*)&where;
+        int from = *(int*)&first;
+        int to = *(int*)&last;
+        int lastMoved = *(int*)(to + 4);
+        int before = *(int*)(from + 4);
+        *(int*)before = to;
+        *(int*)(to + 4) = before;
+        int atPrev = *(int*)(at + 4);
+        *(int*)atPrev = from;
+        *(int*)(from + 4) = atPrev;
+        *(int*)lastMoved = at;
+        *(int*)(at + 4) = lastMoved;
+    }
+
+    /// <summary>
+    /// Splices [first, last) of right before where. Nothing moves for an empty range or, within
+    /// one list, for where equal to last.
+    /// </summary>
+    internal static unsafe void bww(std.ec* self, std.dp where, std.ec* right, std.dp first, std.dp last)
+    {
+        int from = *(int*)&first;
+        int to = *(int*)&last;
+        if (from != to && (self != right || *(int*)&where != to))
+        {
+            uint count = 0;
+            for (int node = from; self != right && node != to; node = *(int*)node)
+            {
+                count++;
+            }
+
+            amk(self, where, right, first, last, count);
+        }
+    }
+
+    /// <summary>
+    /// Splices the node at first of right before where; within one list nothing moves when where
+    /// is that node or the one after it.
+    /// </summary>
+    internal static unsafe void bwx(std.ec* self, std.dp where, std.ec* right, std.dp first)
+    {
+        std.dp last;
+        *(int*)&last = **(int**)&first;
+        if (self != right || (*(int*)&where != *(int*)&first && *(int*)&where != *(int*)&last))
+        {
+            amk(self, where, right, first, last, 1);
+        }
+    }
+
+    /// <summary>Splices all of right before where, leaving right empty.</summary>
+    internal static unsafe void bwy(std.ec* self, std.dp where, std.ec* right)
+    {
+        if (self != right && !anh(right))
+        {
+            std.dp first;
+            std.dp last;
+            anv(right, &first);
+            anu(right, &last);
+            amk(self, where, right, first, last, anj(right));
+        }
+    }
+
+    /// <summary>Reverse begin: the head.</summary>
+    internal static unsafe std.fo* anp(std.ec* self, std.fo* bRef)
+    {
+        *(int*)bRef = *(int*)self;
+        return bRef;
+    }
+
+    /// <summary>Reverse end: the first node.</summary>
+    internal static unsafe std.fo* anq(std.ec* self, std.fo* bRef)
+    {
+        *(int*)bRef = **(int**)self;
+        return bRef;
+    }
+
+    /// <summary>Begin: the first node, the head itself when the list is empty.</summary>
+    internal static unsafe std.dp* anv(std.ec* self, std.dp* retRef)
+    {
+        *(int*)retRef = **(int**)self;
+        return retRef;
+    }
+
+    /// <summary>Copy assignment: self is cleared, then a node is bought for each of right's values.</summary>
+    internal static unsafe std.ec* any(std.ec* self, std.ec* right)
+    {
+        if (self != right)
+        {
+            amt(self);
+            int head = *(int*)self;
+            for (int node = **(int**)right; node != *(int*)right; node = *(int*)node)
+            {
+                std.fl* copy = alw((std.ea*)self, head, *(int*)(head + 4));
+                *(int*)((nint)copy + 8) = *(int*)(node + 8);
+                *(int*)(*(int*)(head + 4)) = (int)copy;
+                *(int*)(head + 4) = (int)copy;
+                *(int*)((nint)self + 4) += 1;
+            }
+        }
+
+        return self;
+    }
+
+    internal static unsafe std.ec* anw(std.ec* self, std.ec* right)
+    {
+        any(self);
+        return any(self, right);
+    }
+
+    /// <summary>The head node of list eh: 28 bytes, linked to itself.</summary>
+    internal static unsafe std.gk* aql(std.gk* self)
+    {
+        std.gk* head = (std.gk*)AllocateArray(1, 28, true);
+        *(int*)head = (int)head;
+        *(int*)((nint)head + 4) = (int)head;
+        return head;
+    }
+
+    /// <summary>
+    /// The head node of map eg: 248 bytes, left, parent and right linked to itself, black (1) and
+    /// nil.
+    /// </summary>
+    internal static unsafe std.gn* aqm(std.gn* self)
+    {
+        std.gn* head = (std.gn*)AllocateArray(1, 248, true);
+        *(int*)head = (int)head;
+        *(int*)((nint)head + 4) = (int)head;
+        *(int*)((nint)head + 8) = (int)head;
+        *(byte*)((nint)head + 12) = 1;
+        *(byte*)((nint)head + 13) = 1;
+        return head;
+    }
+
+    /// <summary>Erases every node of map du; the head is left linked to itself.</summary>
+    internal static unsafe void apf(std.du* self)
+    {
+        int head = *(int*)self;
+        apx(self, *(std.gx**)(head + 4));
+        *(int*)head = head;
+        *(int*)(head + 4) = head;
+        *(int*)(head + 8) = head;
+        *(int*)((nint)self + 4) = 0;
+    }
+
+    /// <summary>
+    /// Copies right's nodes into the empty map self, keeping the tree's shape and colours, and
+    /// points the head at the new root and its leftmost and rightmost nodes.
+    /// </summary>
+    internal static unsafe void arr(std.du* self, std.du* right, std.du._Copy_tag tag)
+    {
+        int head = *(int*)self;
+        int root = CopyStyleNodes(head, *(int*)(*(int*)right + 4), head);
+        *(int*)(head + 4) = root;
+        int leftmost = root;
+        int rightmost = root;
+        while (*(byte*)(leftmost + 13) == 0 && *(byte*)(*(int*)leftmost + 13) == 0)
+        {
+            leftmost = *(int*)leftmost;
+        }
+
+        while (*(byte*)(rightmost + 13) == 0 && *(byte*)(*(int*)(rightmost + 8) + 13) == 0)
+        {
+            rightmost = *(int*)(rightmost + 8);
+        }
+
+        *(int*)head = leftmost;
+        *(int*)(head + 8) = rightmost;
+        *(int*)((nint)self + 4) = *(int*)((nint)right + 4);
+    }
+
+    /// <summary>
+    /// Copies a subtree of 248-byte style nodes under parent; the nil node maps to head. The
+    /// style's strings at 20 and 24 (node offsets 44 and 48) are duplicated, not shared.
+    /// </summary>
+    private static unsafe int CopyStyleNodes(int head, int node, int parent)
+    {
+        if (*(byte*)(node + 13) != 0)
+        {
+            return head;
+        }
+
+        int copy = (int)AllocateArray(1, 248, true);
+        memmove((void*)copy, (void*)node, 248);
+        *(int*)(copy + 44) = 0;
+        *(int*)(copy + 48) = 0;
+        bsc((ATL.aa*)(copy + 44), (ATL.aa*)(node + 44));
+        bsc((ATL.aa*)(copy + 48), (ATL.aa*)(node + 48));
+        *(int*)(copy + 4) = parent;
+        *(int*)copy = CopyStyleNodes(head, *(int*)node, copy);
+        *(int*)(copy + 8) = CopyStyleNodes(head, *(int*)(node + 8), copy);
+        return copy;
+    }
+
+    /// <summary>
+    /// Destroys the 12-byte value of a map ew node: its 8-byte cell key, then the string at 8,
+    /// which is released.
+    /// </summary>
+    internal static unsafe void atl(std.ev* self, uint flags)
+    {
+        bsd((ATL.aa*)((nint)self + 8));
+    }
+
+    /// <summary>Destroys the 12-byte value of a map dv node, as atl does.</summary>
+    internal static unsafe void atm(std.ez* self, uint flags)
+    {
+        bsd((ATL.aa*)((nint)self + 8));
+    }
+
+    /// <summary>Sets (value true) or clears bit pos of the 32-bit option word.</summary>
+    internal static unsafe std.fj* aou(std.fj* self, uint pos, bool value)
+    {
+        if (value)
+        {
+            *(uint*)self |= 1u << (int)pos;
+        }
+        else
+        {
+            *(uint*)self &= ~(1u << (int)pos);
+        }
+
+        return self;
+    }
+}

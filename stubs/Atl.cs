@@ -1,0 +1,45 @@
+// Stand-in for ATL's CStringW: one word pointing at a native, zero-ended UTF-16 text made by new;
+// a zeroed word is an empty string.
+using System.Runtime.InteropServices;
+
+namespace ATL
+{
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct aa { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ab { }
+}
+
+partial class Module1
+{
+    private static readonly unsafe char* emptyText = (char*)Marshal.StringToHGlobalUni("");
+
+    /// <summary>Assigns a copy of text (null or empty leaves a zeroed word).</summary>
+    internal static unsafe void bsc(ATL.aa* str, char* text)
+    {
+        int copy = 0;
+        if (text != null && *text != '\0')
+        {
+            copy = (int)Marshal.StringToHGlobalUni(new string(text));
+        }
+
+        bsd(str);
+        *(int*)str = copy;
+    }
+
+    internal static unsafe void bsc(ATL.aa* str, ATL.aa* other)
+    {
+        bsc(str, bsg((ATL.ab*)other));
+    }
+
+    /// <summary>Releases the text; the word is zeroed.</summary>
+    internal static unsafe void bsd(ATL.aa* str)
+    {
+        Marshal.FreeHGlobal((System.IntPtr)(*(int*)str));
+        *(int*)str = 0;
+    }
+
+    /// <summary>The text, never null.</summary>
+    internal static unsafe char* bsg(ATL.ab* str)
+    {
+        return *(int*)str != 0 ? (char*)*(int*)str : emptyText;
+    }
+}
