@@ -1016,6 +1016,16 @@ partial class Module1
 
     internal static unsafe int avm(CWnd* self, tagCREATESTRUCTW* createStruct)
     {
+        // The hosted DataGridView is created in the control at offset 144, and the handlers with a
+        // body are subscribed through the delegate proxy whose map sits at offset 784.
+        Microsoft.VisualC.MFC.he* hosted = (Microsoft.VisualC.MFC.he*)((nint)self + 144);
+        CreateManagedControl(hosted, self);
+        ProxyHandleInit((gb*)((nint)self + 788));
+        EscGridBaseWnd.delegate_proxy_type proxy = BaseWnd_GetDelegateProxy((msclr.delegate_map.@internal.eo*)((nint)self + 784), (EscGridBaseWnd*)self);
+        DataGridView grid = art(hosted);
+        grid.CellFormatting += proxy.CellFormatting;
+        grid.ColumnAdded += proxy.ColumnAdded;
+        grid.RowPrePaint += proxy.RowPrePaint;
         return bts(self);
     }
 

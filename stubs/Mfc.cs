@@ -121,7 +121,8 @@ partial class Module1
     {
         MfcWindow window = new MfcWindow(self, map) { Bounds = rect };
         parent.Controls.Add(window);
-        window.CreateControl();
+        // Reading the handle makes the window, and its parent's, as CreateWindow would.
+        GC.KeepAlive(window.Handle);
     }
 
     /// <summary>
