@@ -22,4 +22,29 @@ public unsafe class RangeTests
         Assert.Equal(0, Module1.RangeIsCells(&copy));
         Assert.Equal(0, Module1.RangeIsTable(&copy));
     }
+
+    [Fact]
+    public void CoveredCellsAnswerOnlyAtTheirFirstCellAndCopyAsARun()
+    {
+        EscGridCoveredCell* cells = stackalloc EscGridCoveredCell[4];
+        for (int i = 0; i < 2; i++)
+        {
+            Module1.Range_SetRows((EscGridRange*)((byte*)(cells + i) + 4), (uint)i + 1, (uint)i + 3);
+            *(int*)((byte*)(cells + i) + 16) = 6;
+            fixed (char* text = "cover" + i)
+            {
+                Module1.bsc((ATL.aa*)((byte*)(cells + i) + 32), text);
+            }
+        }
+
+        Assert.Equal(1, Module1.CoveredCellIsAt(cells, 1, 6));
+        Assert.Equal(0, Module1.CoveredCellIsAt(cells, 2, 6));
+        Assert.True(Module1.aqs(cells, cells + 2, cells + 2) == cells + 4);
+        Module1.CoveredCellAssign(cells + 2, cells + 1);
+        Assert.Equal(1, Module1.CoveredCellIsAt(cells + 3, 2, 6));
+        Assert.Equal(1, Module1.CoveredCellIsAt(cells + 2, 2, 6));
+        Assert.Equal(1, Module1.RangeIsRows((EscGridRange*)((byte*)(cells + 3) + 4)));
+        Assert.NotEqual(*(int*)((byte*)(cells + 1) + 32), *(int*)((byte*)(cells + 3) + 32));
+        Assert.Equal("cover1", new string(Module1.bsg((ATL.ab*)((byte*)(cells + 3) + 32))));
+    }
 }

@@ -52,6 +52,12 @@ public unsafe class SortInfoTests
         Assert.Equal(4u, Module1.akr((std.ee*)&c));
         Module1.akt((std.ee*)&c);
         Assert.Equal(4u, Module1.alf((std.ee*)&c));
+        Module1.SwapStorage((std.ee*)&c, (std.ee*)&b);
+        Assert.Equal(4u, Module1.akr((std.ee*)&b));
+        Module1.ClearContents((std.ee*)&b);
+        Assert.True(Module1.akp((std.ee*)&b));
+        Assert.Equal(4u, Module1.alf((std.ee*)&b));
+        Module1.SortInfoArrayMoveAssign(&c, &b);
         Module1.SortInfoArrayDestroy(&a);
         Module1.SortInfoArrayDestroy(&c);
         Assert.Equal(0, *(int*)&c);
