@@ -1,5 +1,5 @@
-// Stand-in for ATL's CStringW: one word pointing at a native, zero-ended UTF-16 text made by new;
-// a zeroed word is an empty string.
+// Stand-in for ATL's CStringW: one word pointing at a native, zero-ended UTF-16 text on the
+// process heap; a zeroed word is an empty string.
 using System.Runtime.InteropServices;
 
 namespace ATL

@@ -18,9 +18,25 @@ partial class Module1
         Marshal.FreeHGlobal((IntPtr)p);
     }
 
+    /// <summary>Copies front to back or back to front, so the two ranges may overlap.</summary>
     internal static unsafe void memmove(void* dest, void* src, uint size)
     {
-        Buffer.MemoryCopy(src, dest, size, size);
+        byte* to = (byte*)dest;
+        byte* from = (byte*)src;
+        if (to < from)
+        {
+            for (uint i = 0; i < size; i++)
+            {
+                to[i] = from[i];
+            }
+        }
+        else
+        {
+            for (uint i = size; i > 0; i--)
+            {
+                to[i - 1] = from[i - 1];
+            }
+        }
     }
 
     /// <summary>The longest leading [white space][sign]digits, clamped to the int range; else 0.</summary>

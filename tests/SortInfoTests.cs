@@ -64,18 +64,23 @@ public unsafe class SortInfoTests
     }
 
     [Fact]
-    public void InsertingAnElementOfTheVectorCopiesItBeforeTheVectorGrows()
+    public void InsertingAnElementOfTheVectorCopiesItBeforeAnyElementMoves()
     {
         EscSortInfoArray a;
         Module1.SortInfoArrayConstruct(&a);
         std.ee* v = (std.ee*)&a;
         EscSortInfo seven = Info(7);
-        Module1.alj(v, 1, &seven);
+        Module1.alj(v, 3, &seven);
+        *(int*)Module1.akm(v, 1) = 8;
+        Module1.akd(v, 1);
         std.dk at;
         std.dj begin;
         Module1.akx(v, &begin);
-        Module1.akf(v, &at, begin, 3, Module1.akm(v, 0));
-        Assert.Equal(new[] { 7, 7, 7, 7 }, Firsts(&a));
+        Module1.akf(v, &at, begin, Module1.akm(v, 1));
+        Assert.Equal(new[] { 8, 7, 8 }, Firsts(&a));
+        Module1.akx(v, &begin);
+        Module1.akf(v, &at, begin, 2, Module1.akm(v, 1));
+        Assert.Equal(new[] { 7, 7, 8, 7, 8 }, Firsts(&a));
         Module1.SortInfoArrayDestroy(&a);
     }
 
