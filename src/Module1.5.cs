@@ -1,3 +1,7 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Text;
+
 partial class Module1
 {
     private static unsafe AFX_MSGMAP* messageMap;
@@ -62,10 +66,10 @@ partial class Module1
     {
         if (runtimeClass == null)
         {
-            byte[] name = System.Text.Encoding.ASCII.GetBytes("EscGridBaseWnd\0");
+            byte[] name = Encoding.ASCII.GetBytes("EscGridBaseWnd\0");
             int* info = (int*)@new(8);
             info[0] = (int)@new((uint)name.Length);
-            System.Runtime.InteropServices.Marshal.Copy(name, 0, (System.IntPtr)info[0], name.Length);
+            Marshal.Copy(name, 0, (IntPtr)info[0], name.Length);
             info[1] = sizeof(EscGridBaseWnd);
             RegisterOnce();
             runtimeClass = (CRuntimeClass*)info;
