@@ -59,7 +59,7 @@ partial class Module1
         }
 
         EscSortInfo* inserted = (EscSortInfo*)(*(int*)self + offset);
-        asd(inserted, count, &copy, (std.fc*)self, default);
+        UninitializedFill(self, inserted, count, &copy);
         *(int*)retRef = (int)inserted;
     }
 
@@ -95,7 +95,7 @@ partial class Module1
         if (count > size)
         {
             EscSortInfo zero = default;
-            asd(*(EscSortInfo**)((nint)self + 4), count - size, &zero, (std.fc*)self, default);
+            UninitializedFill(self, *(EscSortInfo**)((nint)self + 4), count - size, &zero);
         }
 
         *(int*)((nint)self + 4) = *(int*)self + unchecked((int)(count * 12));
