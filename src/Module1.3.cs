@@ -811,16 +811,16 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Returns 1 while the row or the column at offsets 8 and 12 is still -1. It returns 0 only
+    /// Returns 0 while the row or the column at offsets 8 and 12 is still -1. It returns 1 only
     /// after both hold real indices, as Style_SetSubj writes them.
     /// </summary>
     internal static int Style_IsValid(BeldeNixStyle* style)
     {
         if (*(int*)((byte*)style + 12) != -1 && *(int*)((byte*)style + 8) != -1)
         {
-            return 0;
+            return 1;
         }
-        return 1;
+        return 0;
     }
 
     /// <summary>

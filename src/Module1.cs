@@ -748,7 +748,7 @@ internal partial class Module1
 	internal unsafe static Control GetSiteControl(Microsoft.VisualC.MFC.CWinFormsControlSite* self)
 	{
 		Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)((IntPtr)self + 244);
-		Control control = Module1.GetEventsHelper((ep*)site).m_pControl;
+		Control control = Module1.GetEventsHelper((ep*)site)?.m_pControl;
 		if (Module1.GetEventsHelperChecked((ep*)site) == null || control == null)
 		{
 			Module1.AfxThrowInvalidArgException();

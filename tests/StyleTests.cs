@@ -114,9 +114,9 @@ public unsafe class StyleTests
         EscGridStyle style = default;
         *(int*)((byte*)&style + 8) = -1;
         *(int*)((byte*)&style + 12) = -1;
-        Assert.Equal(1, Module1.Style_IsValid(&style));
-        Module1.Style_SetSubj(&style, 4, 5);
         Assert.Equal(0, Module1.Style_IsValid(&style));
+        Module1.Style_SetSubj(&style, 4, 5);
+        Assert.Equal(1, Module1.Style_IsValid(&style));
         Assert.Equal(0, Module1.Style_GetControlType(&style));
         EscGridControl control = default;
         *(ushort*)((byte*)&control + 4) = 9;
