@@ -654,10 +654,10 @@ partial class Module1
         uint valRef = unchecked((uint)*(int*)self);
         if (valRef != 0)
         {
-            ATL.aa* end = *(ATL.aa**)((nint)self + 4);
-            for (ATL.aa* item = unchecked((ATL.aa*)valRef); item != end; item = (ATL.aa*)((nint)item + 4))
+            ATL.CStringW* end = *(ATL.CStringW**)((nint)self + 4);
+            for (ATL.CStringW* item = unchecked((ATL.CStringW*)valRef); item != end; item = (ATL.CStringW*)((nint)item + 4))
             {
-                bsd(item);
+                CStringDestroy(item);
             }
 
             valRef = unchecked((uint)*(int*)self);
@@ -673,14 +673,14 @@ partial class Module1
     /// </summary>
     internal static unsafe void aot(std.fi* self)
     {
-        ATL.aa* end = *(ATL.aa**)((nint)self + 4);
-        ATL.aa* item = *(ATL.aa**)self;
+        ATL.CStringW* end = *(ATL.CStringW**)((nint)self + 4);
+        ATL.CStringW* item = *(ATL.CStringW**)self;
         if (item != end)
         {
             do
             {
-                bsd(item);
-                item = (ATL.aa*)((nint)item + 4);
+                CStringDestroy(item);
+                item = (ATL.CStringW*)((nint)item + 4);
             }
             while (item != end);
         }
@@ -837,7 +837,7 @@ partial class Module1
             do
             {
                 RangeAssign((EscGridRange*)((nint)pmyValOldRef + 4), (EscGridRange*)((nint)pmyValOldRef + offset + 4));
-                bsc((ATL.aa*)((nint)pmyValOldRef + 32), (ATL.aa*)((nint)pmy + 32));
+                CStringAssign((ATL.CStringW*)((nint)pmyValOldRef + 32), (ATL.CStringW*)((nint)pmy + 32));
                 pmyValOldRef = unchecked((EscGridCoveredCell*)((nint)pmyValOldRef + 36));
                 pmy = unchecked((EscGridCoveredCell*)((nint)pmy + 36));
             }
@@ -880,7 +880,7 @@ partial class Module1
     {
     }
 
-    internal static unsafe System.Windows.Forms.DataGridView art(Microsoft.VisualC.MFC.he* self)
+    internal static unsafe System.Windows.Forms.DataGridView art(Microsoft.VisualC.MFC.CWinFormsControl* self)
     {
         // The control site sits at offset 116. A null site gives null, and so does a hosted
         // control that is not a DataGridView.
@@ -1018,15 +1018,15 @@ partial class Module1
     {
         // The hosted DataGridView is created in the control at offset 144, and the handlers with a
         // body are subscribed through the delegate proxy whose map sits at offset 784.
-        Microsoft.VisualC.MFC.he* hosted = (Microsoft.VisualC.MFC.he*)((nint)self + 144);
+        Microsoft.VisualC.MFC.CWinFormsControl* hosted = (Microsoft.VisualC.MFC.CWinFormsControl*)((nint)self + 144);
         CreateManagedControl(hosted, self);
-        ProxyHandleInit((gb*)((nint)self + 788));
-        EscGridBaseWnd.delegate_proxy_type proxy = BaseWnd_GetDelegateProxy((msclr.delegate_map.@internal.eo*)((nint)self + 784), (EscGridBaseWnd*)self);
+        ProxyHandleInit((gcroot_delegate_proxy_type*)((nint)self + 788));
+        EscGridBaseWnd.delegate_proxy_type proxy = BaseWnd_GetDelegateProxy((msclr.delegate_map.@internal.delegate_proxy_factory*)((nint)self + 784), (EscGridBaseWnd*)self);
         DataGridView grid = art(hosted);
         grid.CellFormatting += proxy.CellFormatting;
         grid.ColumnAdded += proxy.ColumnAdded;
         grid.RowPrePaint += proxy.RowPrePaint;
-        return bts(self);
+        return WndDefault(self);
     }
 
     internal static unsafe void avq(Microsoft.VisualC.MFC.CControlCreationInfoEx* self)
@@ -1044,9 +1044,9 @@ partial class Module1
         return brx();
     }
 
-    internal static unsafe void avv(Microsoft.VisualC.MFC.he* self)
+    internal static unsafe void avv(Microsoft.VisualC.MFC.CWinFormsControl* self)
     {
-        brz((CWnd*)self);
+        WndDestroy((CWnd*)self);
     }
 
     internal static unsafe AFX_MSGMAP* avx(EscGridBaseWnd* self)
@@ -1056,14 +1056,14 @@ partial class Module1
 
     internal static unsafe void avz(EscGridBaseWnd* self, uint type, int cx, int cy)
     {
-        bts((CWnd*)self);
+        WndDefault((CWnd*)self);
         CWnd* pfvalRef = (CWnd*)((nint)self + 144);
         // The child window at offset 144 is resized only once its handle at offset 32 names a live
         // window, so size events before it exists are ignored. It is placed at (0, 0) to fill the
         // client area.
         if (IsWindow((pfvalRef != null) ? (*(int*)((nint)pfvalRef + 32)) : 0) != 0)
         {
-            bsz(pfvalRef, 0, 0, cx, cy, 1);
+            WndMoveWindow(pfvalRef, 0, 0, cx, cy, 1);
         }
     }
 
@@ -1098,7 +1098,7 @@ partial class Module1
             }
         }
 
-        return bts((CWnd*)self);
+        return WndDefault((CWnd*)self);
     }
 
     internal static unsafe void awb(EscGridBaseWnd* self, object sender, EventArgs e)

@@ -458,10 +458,10 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void BaseWnd_HideChildWindows(BeldeNixBaseWnd* wnd)
     {
-        btp((CWnd*)((byte*)wnd + 272), 0);
-        btp((CWnd*)((byte*)wnd + 400), 0);
-        btp((CWnd*)((byte*)wnd + 528), 0);
-        btp((CWnd*)((byte*)wnd + 656), 0);
+        WndShowWindow((CWnd*)((byte*)wnd + 272), 0);
+        WndShowWindow((CWnd*)((byte*)wnd + 400), 0);
+        WndShowWindow((CWnd*)((byte*)wnd + 528), 0);
+        WndShowWindow((CWnd*)((byte*)wnd + 656), 0);
     }
 
     internal static CWnd* BaseWnd_Wnd(BeldeNixBaseWnd* wnd)
@@ -501,9 +501,9 @@ internal unsafe partial class Module1
     /// The proxy is created once, on first request, and every later call reuses it. The handle at
     /// map + 4 must already have been set up by ProxyHandleInit.
     /// </summary>
-    internal static BeldeNixBaseWnd.delegate_proxy_type BaseWnd_GetDelegateProxy(msclr.delegate_map.@internal.eo* map, BeldeNixBaseWnd* pNativeTarget)
+    internal static BeldeNixBaseWnd.delegate_proxy_type BaseWnd_GetDelegateProxy(msclr.delegate_map.@internal.delegate_proxy_factory* map, BeldeNixBaseWnd* pNativeTarget)
     {
-        gb* handle = (gb*)((byte*)map + 4);
+        gcroot_delegate_proxy_type* handle = (gcroot_delegate_proxy_type*)((byte*)map + 4);
         if (ProxyHandleGet(handle) == null)
         {
             ProxyHandleAssign(handle, new BeldeNixBaseWnd.delegate_proxy_type(pNativeTarget));
@@ -512,14 +512,14 @@ internal unsafe partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static BeldeNixBaseWnd.delegate_proxy_type ProxyHandleDeref(gb* handle)
+    internal static BeldeNixBaseWnd.delegate_proxy_type ProxyHandleDeref(gcroot_delegate_proxy_type* handle)
     {
         GCHandle gcHandle = GCHandle.FromIntPtr(new IntPtr(*(void**)handle));
         return (BeldeNixBaseWnd.delegate_proxy_type)gcHandle.Target;
     }
 
     [SecuritySafeCritical]
-    internal static BeldeNixBaseWnd.delegate_proxy_type ProxyHandleGet(gb* handle)
+    internal static BeldeNixBaseWnd.delegate_proxy_type ProxyHandleGet(gcroot_delegate_proxy_type* handle)
     {
         GCHandle gcHandle = GCHandle.FromIntPtr(new IntPtr(*(void**)handle));
         return (BeldeNixBaseWnd.delegate_proxy_type)gcHandle.Target;
@@ -531,7 +531,7 @@ internal unsafe partial class Module1
     /// </summary>
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static gb* ProxyHandleAssign(gb* handle, BeldeNixBaseWnd.delegate_proxy_type target)
+    internal static gcroot_delegate_proxy_type* ProxyHandleAssign(gcroot_delegate_proxy_type* handle, BeldeNixBaseWnd.delegate_proxy_type target)
     {
         GCHandle gcHandle = GCHandle.FromIntPtr(new IntPtr(*(void**)handle));
         gcHandle.Target = target;
@@ -540,7 +540,7 @@ internal unsafe partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static void ProxyHandleFree(gb* handle)
+    internal static void ProxyHandleFree(gcroot_delegate_proxy_type* handle)
     {
         GCHandle gcHandle = GCHandle.FromIntPtr(new IntPtr(*(void**)handle));
         gcHandle.Free();
@@ -554,7 +554,7 @@ internal unsafe partial class Module1
     /// </summary>
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal static gb* ProxyHandleInit(gb* handle)
+    internal static gcroot_delegate_proxy_type* ProxyHandleInit(gcroot_delegate_proxy_type* handle)
     {
         IntPtr allocated = GCHandle.ToIntPtr(GCHandle.Alloc(null));
         *(void**)handle = allocated.ToPointer();
@@ -566,14 +566,14 @@ internal unsafe partial class Module1
         return *(ushort*)((byte*)control + 4);
     }
 
-    internal static void GridControl_SetText(BeldeNixControl* control, ATL.aa* str)
+    internal static void GridControl_SetText(BeldeNixControl* control, ATL.CStringW* str)
     {
     }
 
     /// <summary>
     /// Always returns 0 and leaves rValue unchanged.
     /// </summary>
-    internal static int GridControl_GetValue(BeldeNixControl* control, ATL.aa* rValue)
+    internal static int GridControl_GetValue(BeldeNixControl* control, ATL.CStringW* rValue)
     {
         return 0;
     }
@@ -618,15 +618,15 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static void StaticControl_Refresh(BeldeNixStaticControl* control, ATL.aa* str)
+    internal static void StaticControl_Refresh(BeldeNixStaticControl* control, ATL.CStringW* str)
     {
     }
 
-    internal static void PushBtnControl_GetResult(BeldeNixPushBtnControl* control, ATL.aa* strResult)
+    internal static void PushBtnControl_GetResult(BeldeNixPushBtnControl* control, ATL.CStringW* strResult)
     {
     }
 
-    internal static void PushBtnControl_Refresh(BeldeNixPushBtnControl* control, ATL.aa* str)
+    internal static void PushBtnControl_Refresh(BeldeNixPushBtnControl* control, ATL.CStringW* str)
     {
     }
 
@@ -642,7 +642,7 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static void HotSpotControl_Refresh(BeldeNixHotSpotControl* control, ATL.aa* str)
+    internal static void HotSpotControl_Refresh(BeldeNixHotSpotControl* control, ATL.CStringW* str)
     {
     }
 
@@ -654,10 +654,10 @@ internal unsafe partial class Module1
     /// The pointer at offset 8 must be non-null. The string at offset 76 of that object is copied
     /// into rValue, and the result is always 1.
     /// </summary>
-    internal static int ListBoxControl_GetValue(BeldeNixListBoxControl* control, ATL.aa* rValue)
+    internal static int ListBoxControl_GetValue(BeldeNixListBoxControl* control, ATL.CStringW* rValue)
     {
         byte* owner = *(byte**)((byte*)control + 8);
-        bsc(rValue, (ATL.aa*)(owner + 76));
+        CStringAssign(rValue, (ATL.CStringW*)(owner + 76));
         return 1;
     }
 
@@ -1025,8 +1025,8 @@ internal unsafe partial class Module1
     /// </summary>
     internal static BeldeNixStyle* Style_SetText(BeldeNixStyle* style, char* s)
     {
-        bsc((ATL.aa*)((byte*)style + 20), s);
-        bsc((ATL.aa*)((byte*)style + 24), s);
+        CStringAssign((ATL.CStringW*)((byte*)style + 20), s);
+        CStringAssign((ATL.CStringW*)((byte*)style + 24), s);
         aou((std.fj*)((byte*)style + 28), 5u, true);
         return style;
     }
@@ -1037,7 +1037,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int Style_GetInt(BeldeNixStyle* style)
     {
-        return _wtoi(bsg((ATL.ab*)((byte*)style + 20)));
+        return _wtoi(CStringGetString((ATL.CSimpleStringW*)((byte*)style + 20)));
     }
 
     /// <summary>
@@ -1045,11 +1045,11 @@ internal unsafe partial class Module1
     /// </summary>
     internal static float Style_GetFloat(BeldeNixStyle* style)
     {
-        return (float)_wtof(bsg((ATL.ab*)((byte*)style + 20)));
+        return (float)_wtof(CStringGetString((ATL.CSimpleStringW*)((byte*)style + 20)));
     }
 
     internal static double Style_GetDouble(BeldeNixStyle* style)
     {
-        return _wtof(bsg((ATL.ab*)((byte*)style + 20)));
+        return _wtof(CStringGetString((ATL.CSimpleStringW*)((byte*)style + 20)));
     }
 }

@@ -417,8 +417,8 @@ partial class Module1
         memmove((void*)copy, (void*)node, 248);
         *(int*)(copy + 44) = 0;
         *(int*)(copy + 48) = 0;
-        bsc((ATL.aa*)(copy + 44), (ATL.aa*)(node + 44));
-        bsc((ATL.aa*)(copy + 48), (ATL.aa*)(node + 48));
+        CStringAssign((ATL.CStringW*)(copy + 44), (ATL.CStringW*)(node + 44));
+        CStringAssign((ATL.CStringW*)(copy + 48), (ATL.CStringW*)(node + 48));
         *(int*)(copy + 4) = parent;
         *(int*)copy = CopyStyleNodes(head, *(int*)node, copy);
         *(int*)(copy + 8) = CopyStyleNodes(head, *(int*)(node + 8), copy);
@@ -431,13 +431,13 @@ partial class Module1
     /// </summary>
     internal static unsafe void atl(std.ev* self, uint flags)
     {
-        bsd((ATL.aa*)((nint)self + 8));
+        CStringDestroy((ATL.CStringW*)((nint)self + 8));
     }
 
     /// <summary>Destroys the 12-byte value of a map dv node, as atl does.</summary>
     internal static unsafe void atm(std.ez* self, uint flags)
     {
-        bsd((ATL.aa*)((nint)self + 8));
+        CStringDestroy((ATL.CStringW*)((nint)self + 8));
     }
 
     /// <summary>Sets (value true) or clears bit pos of the 32-bit option word.</summary>

@@ -25,8 +25,8 @@ partial class Module1
     /// <summary>The style's destructor: its strings at 20 and 24 are released.</summary>
     internal static unsafe void bgw(EscGridStyle* self)
     {
-        bsd((ATL.aa*)((nint)self + 20));
-        bsd((ATL.aa*)((nint)self + 24));
+        CStringDestroy((ATL.CStringW*)((nint)self + 20));
+        CStringDestroy((ATL.CStringW*)((nint)self + 24));
     }
 
     /// <summary>The control's destructor. A control owns nothing of its own.</summary>

@@ -73,7 +73,7 @@ internal partial class Module1
 			// multiplication below can wrap.
 			if (uint.MaxValue / _Sz < _Count)
 			{
-				Module1.bsy();
+				Module1._Throw_bad_array_new_length();
 			}
 			uint size = _Count * _Sz;
 			void* block;
@@ -89,7 +89,7 @@ internal partial class Module1
 				// so the wrap is caught here.
 				if (paddedSize <= size)
 				{
-					Module1.bsy();
+					Module1._Throw_bad_array_new_length();
 				}
 				uint rawBlock = (uint)Module1.@new(paddedSize);
 				if (rawBlock == 0U)
@@ -617,7 +617,7 @@ internal partial class Module1
 
 	internal unsafe static EscGridProperties* PropertiesAssign(EscGridProperties* self, EscGridProperties* other)
 	{
-		Module1.bsc((ATL.aa*)((IntPtr)self + 4), (ATL.aa*)((IntPtr)other + 4));
+		Module1.CStringAssign((ATL.CStringW*)((IntPtr)self + 4), (ATL.CStringW*)((IntPtr)other + 4));
 		return self;
 	}
 
@@ -631,12 +631,12 @@ internal partial class Module1
 
 	/// <summary>
 	/// The embedded range sits at offset 4, and the second member at offset 32 is copied through
-	/// bsc.
+	/// CStringAssign.
 	/// </summary>
 	internal unsafe static EscGridCoveredCell* CoveredCellAssign(EscGridCoveredCell* self, EscGridCoveredCell* other)
 	{
 		Module1.RangeAssign((EscGridRange*)((IntPtr)self + 4), (EscGridRange*)((IntPtr)other + 4));
-		Module1.bsc((ATL.aa*)((IntPtr)self + 32), (ATL.aa*)((IntPtr)other + 32));
+		Module1.CStringAssign((ATL.CStringW*)((IntPtr)self + 32), (ATL.CStringW*)((IntPtr)other + 32));
 		return self;
 	}
 
@@ -748,8 +748,8 @@ internal partial class Module1
 	internal unsafe static Control GetSiteControl(Microsoft.VisualC.MFC.CWinFormsControlSite* self)
 	{
 		Microsoft.VisualC.MFC.CWinFormsControlSite* site = (Microsoft.VisualC.MFC.CWinFormsControlSite*)((IntPtr)self + 244);
-		Control control = Module1.GetEventsHelper((ep*)site)?.m_pControl;
-		if (Module1.GetEventsHelperChecked((ep*)site) == null || control == null)
+		Control control = Module1.GetEventsHelper((gcroot_CWinFormsEventsHelper*)site)?.m_pControl;
+		if (Module1.GetEventsHelperChecked((gcroot_CWinFormsEventsHelper*)site) == null || control == null)
 		{
 			Module1.AfxThrowInvalidArgException();
 		}
@@ -930,8 +930,8 @@ internal partial class Module1
 
 	internal unsafe static void InvalidateGridWindows(EscGridBase* self)
 	{
-		Module1.btb(*(int*)((IntPtr)self + 8));
-		Module1.btb(*(int*)((IntPtr)self + 8) + 144);
+		Module1.WndInvalidate(*(int*)((IntPtr)self + 8));
+		Module1.WndInvalidate(*(int*)((IntPtr)self + 8) + 144);
 	}
 
 	internal unsafe static void OnGridInitialUpdate(EscGridBase* self)
@@ -943,14 +943,14 @@ internal partial class Module1
 	/// through its Target.
 	/// </summary>
 	[SecuritySafeCritical]
-	internal unsafe static Microsoft.VisualC.MFC.CWinFormsEventsHelper GetEventsHelper(ep* self)
+	internal unsafe static Microsoft.VisualC.MFC.CWinFormsEventsHelper GetEventsHelper(gcroot_CWinFormsEventsHelper* self)
 	{
 		IntPtr value = new IntPtr(*(int*)self);
 		return (Microsoft.VisualC.MFC.CWinFormsEventsHelper)((GCHandle)value).Target;
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static Microsoft.VisualC.MFC.CWinFormsEventsHelper GetEventsHelperChecked(ep* self)
+	internal unsafe static Microsoft.VisualC.MFC.CWinFormsEventsHelper GetEventsHelperChecked(gcroot_CWinFormsEventsHelper* self)
 	{
 		IntPtr value = new IntPtr(*(int*)self);
 		return (Microsoft.VisualC.MFC.CWinFormsEventsHelper)((GCHandle)value).Target;

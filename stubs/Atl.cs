@@ -4,8 +4,8 @@ using System.Runtime.InteropServices;
 
 namespace ATL
 {
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct aa { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ab { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CStringW { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CSimpleStringW { }
 }
 
 partial class Module1
@@ -13,7 +13,7 @@ partial class Module1
     private static readonly unsafe char* emptyText = (char*)Marshal.StringToHGlobalUni("");
 
     /// <summary>Assigns a copy of text (null or empty leaves a zeroed word).</summary>
-    internal static unsafe void bsc(ATL.aa* str, char* text)
+    internal static unsafe void CStringAssign(ATL.CStringW* str, char* text)
     {
         int copy = 0;
         if (text != null && *text != '\0')
@@ -21,24 +21,24 @@ partial class Module1
             copy = (int)Marshal.StringToHGlobalUni(new string(text));
         }
 
-        bsd(str);
+        CStringDestroy(str);
         *(int*)str = copy;
     }
 
-    internal static unsafe void bsc(ATL.aa* str, ATL.aa* other)
+    internal static unsafe void CStringAssign(ATL.CStringW* str, ATL.CStringW* other)
     {
-        bsc(str, bsg((ATL.ab*)other));
+        CStringAssign(str, CStringGetString((ATL.CSimpleStringW*)other));
     }
 
     /// <summary>Releases the text; the word is zeroed.</summary>
-    internal static unsafe void bsd(ATL.aa* str)
+    internal static unsafe void CStringDestroy(ATL.CStringW* str)
     {
         Marshal.FreeHGlobal((System.IntPtr)(*(int*)str));
         *(int*)str = 0;
     }
 
     /// <summary>The text, never null.</summary>
-    internal static unsafe char* bsg(ATL.ab* str)
+    internal static unsafe char* CStringGetString(ATL.CSimpleStringW* str)
     {
         return *(int*)str != 0 ? (char*)*(int*)str : emptyText;
     }

@@ -58,7 +58,7 @@ partial class Module1
         throw new ArgumentException("invalid parameter");
     }
 
-    internal static void bsy()
+    internal static void _Throw_bad_array_new_length()
     {
         throw new OverflowException("bad array new length");
     }

@@ -32,7 +32,7 @@ namespace Microsoft.VisualC.MFC
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CControlCreationInfoEx { }
 
     /// <summary>A CWinFormsControl of a DataGridView: a CWnd, its site pointer at 116.</summary>
-    [StructLayout(LayoutKind.Sequential, Size = 128)] internal struct he { }
+    [StructLayout(LayoutKind.Sequential, Size = 128)] internal struct CWinFormsControl { }
 
     /// <summary>Holds the hosted control for its site.</summary>
     internal sealed class CWinFormsEventsHelper
@@ -129,7 +129,7 @@ partial class Module1
     /// Creates the DataGridView of a CWinFormsControl in the parent's window: the control is made
     /// through a creation info (released by avq), and a new site's events helper holds it.
     /// </summary>
-    internal static unsafe void CreateManagedControl(Microsoft.VisualC.MFC.he* self, CWnd* parent)
+    internal static unsafe void CreateManagedControl(Microsoft.VisualC.MFC.CWinFormsControl* self, CWnd* parent)
     {
         Microsoft.VisualC.MFC.CControlCreationInfoEx* info = (Microsoft.VisualC.MFC.CControlCreationInfoEx*)@new(8);
         *(int*)((nint)info + 4) = (int)GCHandle.ToIntPtr(GCHandle.Alloc(typeof(DataGridView)));
@@ -144,13 +144,13 @@ partial class Module1
     }
 
     /// <summary>CWnd::Default: 0, what the default procedure gives the grid's messages.</summary>
-    internal static unsafe int bts(CWnd* self)
+    internal static unsafe int WndDefault(CWnd* self)
     {
         return 0;
     }
 
     /// <summary>ShowWindow: shown for any nCmdShow but 0; a CWnd with no window is left alone.</summary>
-    internal static unsafe void btp(CWnd* self, int nCmdShow)
+    internal static unsafe void WndShowWindow(CWnd* self, int nCmdShow)
     {
         Control window = WindowOf(*(int*)((nint)self + 32));
         if (window != null)
@@ -160,19 +160,19 @@ partial class Module1
     }
 
     /// <summary>MoveWindow.</summary>
-    internal static unsafe void bsz(CWnd* self, int x, int y, int nWidth, int nHeight, int bRepaint)
+    internal static unsafe void WndMoveWindow(CWnd* self, int x, int y, int nWidth, int nHeight, int bRepaint)
     {
         WindowOf(*(int*)((nint)self + 32)).Bounds = new Rectangle(x, y, nWidth, nHeight);
     }
 
     /// <summary>Invalidate, on the CWnd at address self.</summary>
-    internal static unsafe void btb(int self)
+    internal static unsafe void WndInvalidate(int self)
     {
         WindowOf(*(int*)(self + 32))?.Invalidate();
     }
 
     /// <summary>~CWnd: the window is destroyed and the handle word zeroed.</summary>
-    internal static unsafe void brz(CWnd* self)
+    internal static unsafe void WndDestroy(CWnd* self)
     {
         WindowOf(*(int*)((nint)self + 32))?.Dispose();
         *(int*)((nint)self + 32) = 0;

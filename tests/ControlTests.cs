@@ -11,7 +11,7 @@ public unsafe class ControlTests
         *(int*)(owner + 76) = 0;
         fixed (char* text = "chosen")
         {
-            Module1.bsc((ATL.aa*)(owner + 76), text);
+            Module1.CStringAssign((ATL.CStringW*)(owner + 76), text);
         }
 
         EscGridListBoxControl list = default, copy = default;
@@ -22,10 +22,10 @@ public unsafe class ControlTests
         Assert.Equal(6, Module1.GridControl_GetControlType((EscGridControl*)&copy));
         Assert.Equal(2, Module1.GridControl_GetReadOnly((EscGridControl*)&copy));
         Assert.Equal(1, Module1.GridControl_GetEnable((EscGridControl*)&copy));
-        ATL.aa value = default;
+        ATL.CStringW value = default;
         Assert.Equal(0, Module1.GridControl_GetValue((EscGridControl*)&copy, &value));
         Assert.Equal(1, Module1.ListBoxControl_GetValue(&copy, &value));
-        Assert.Equal("chosen", new string(Module1.bsg((ATL.ab*)&value)));
+        Assert.Equal("chosen", new string(Module1.CStringGetString((ATL.CSimpleStringW*)&value)));
         Assert.NotEqual(*(int*)(owner + 76), *(int*)&value);
 
         EscGridCheckBoxControl check = default, checkCopy = default;

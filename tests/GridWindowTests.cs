@@ -26,7 +26,7 @@ public sealed unsafe class GridWindowHost : IDisposable
 
     public Control Control => Control.FromHandle((IntPtr)(*(int*)(Window + 32)));
 
-    public DataGridView View => Module1.art((Microsoft.VisualC.MFC.he*)(Window + 144));
+    public DataGridView View => Module1.art((Microsoft.VisualC.MFC.CWinFormsControl*)(Window + 144));
 
     private static byte* Zeroed(int size)
     {

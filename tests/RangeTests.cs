@@ -33,7 +33,7 @@ public unsafe class RangeTests
             *(int*)((byte*)(cells + i) + 16) = 6;
             fixed (char* text = "cover" + i)
             {
-                Module1.bsc((ATL.aa*)((byte*)(cells + i) + 32), text);
+                Module1.CStringAssign((ATL.CStringW*)((byte*)(cells + i) + 32), text);
             }
         }
 
@@ -45,6 +45,6 @@ public unsafe class RangeTests
         Assert.Equal(1, Module1.CoveredCellIsAt(cells + 2, 2, 6));
         Assert.Equal(1, Module1.RangeIsRows((EscGridRange*)((byte*)(cells + 3) + 4)));
         Assert.NotEqual(*(int*)((byte*)(cells + 1) + 32), *(int*)((byte*)(cells + 3) + 32));
-        Assert.Equal("cover1", new string(Module1.bsg((ATL.ab*)((byte*)(cells + 3) + 32))));
+        Assert.Equal("cover1", new string(Module1.CStringGetString((ATL.CSimpleStringW*)((byte*)(cells + 3) + 32))));
     }
 }

@@ -78,7 +78,7 @@ public unsafe class StyleTests
         Assert.Equal(asInt, Module1.Style_GetInt(&style));
         Assert.Equal(asDouble, Module1.Style_GetDouble(&style));
         Assert.Equal((float)asDouble, Module1.Style_GetFloat(&style));
-        Assert.Equal(text, new string(Module1.bsg((ATL.ab*)((byte*)&style + 24))));
+        Assert.Equal(text, new string(Module1.CStringGetString((ATL.CSimpleStringW*)((byte*)&style + 24))));
         Module1.bgw(&style);
     }
 
@@ -133,11 +133,11 @@ public unsafe class StyleTests
         EscGridProperties properties = default, propertiesCopy = default;
         fixed (char* text = "caption")
         {
-            Module1.bsc((ATL.aa*)((byte*)&properties + 4), text);
+            Module1.CStringAssign((ATL.CStringW*)((byte*)&properties + 4), text);
         }
 
         Module1.PropertiesAssign(&propertiesCopy, &properties);
         Assert.NotEqual(*(int*)((byte*)&properties + 4), *(int*)((byte*)&propertiesCopy + 4));
-        Assert.Equal("caption", new string(Module1.bsg((ATL.ab*)((byte*)&propertiesCopy + 4))));
+        Assert.Equal("caption", new string(Module1.CStringGetString((ATL.CSimpleStringW*)((byte*)&propertiesCopy + 4))));
     }
 }

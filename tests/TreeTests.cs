@@ -2,7 +2,7 @@ using Xunit;
 
 public unsafe class TreeTests
 {
-    private static string Text(int node, int offset) => new string(Module1.bsg((ATL.ab*)(node + offset)));
+    private static string Text(int node, int offset) => new string(Module1.CStringGetString((ATL.CSimpleStringW*)(node + offset)));
 
     /// <summary>A 248-byte style node under parent, its key at 16 and its style's text set.</summary>
     private static int StyleNode(int head, int parent, int key, string text, byte colour)
