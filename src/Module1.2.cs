@@ -7,86 +7,86 @@ partial class Module1
 {
     /// <summary>
     /// The vector behind this group holds 12-byte EscSortInfo elements: first at offset 0, last at
-    /// 4, end of storage at 8. akd drops the last count elements by moving last back count * 12
-    /// bytes. Nothing is checked, so count must not exceed the size.
+    /// 4, end of storage at 8. PopBackCount drops the last count elements by moving last back
+    /// count * 12 bytes. Nothing is checked, so count must not exceed the size.
     /// </summary>
-    internal static unsafe void akd(std.ee* self, uint count)
+    internal static unsafe void PopBackCount(std.SortInfoVector* self, uint count)
     {
         *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + unchecked((int)count * -12);
     }
 
-    internal static unsafe std.dk* akf(std.ee* self, std.dk* retRef, std.dj @where, uint count, EscSortInfo* val)
+    internal static unsafe std.SortInfoIterator* Insert(std.SortInfoVector* self, std.SortInfoIterator* retRef, std.SortInfoConstIterator @where, uint count, EscSortInfo* val)
     {
-        ajt(self, retRef, @where, count, val);
+        InsertCopies(self, retRef, @where, count, val);
         return retRef;
     }
 
-    internal static unsafe std.dk* akf(std.ee* self, std.dk* retRef, std.dj @where, EscSortInfo* val)
+    internal static unsafe std.SortInfoIterator* Insert(std.SortInfoVector* self, std.SortInfoIterator* retRef, std.SortInfoConstIterator @where, EscSortInfo* val)
     {
-        ajt(self, retRef, @where, 1, val);
+        InsertCopies(self, retRef, @where, 1, val);
         return retRef;
     }
 
     /// <summary>
     /// Drops one element. The vector must not be empty.
     /// </summary>
-    internal static unsafe void akh(std.ee* self)
+    internal static unsafe void PopBack(std.SortInfoVector* self)
     {
         *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + -12;
     }
 
-    internal static unsafe EscSortInfo* akl(std.ee* self)
+    internal static unsafe EscSortInfo* Front(std.SortInfoVector* self)
     {
         return *(EscSortInfo**)self;
     }
 
-    internal static unsafe EscSortInfo* bwl(std.ee* self)
+    internal static unsafe EscSortInfo* FrontConst(std.SortInfoVector* self)
     {
         return *(EscSortInfo**)self;
     }
 
-    internal static unsafe EscSortInfo* akm(std.ee* self, uint pos)
+    internal static unsafe EscSortInfo* ElementAt(std.SortInfoVector* self, uint pos)
     {
         // No bounds check is made, so pos must be below the size. Example: pos 3 is 36 bytes past
         // the first element.
         return (EscSortInfo*)(unchecked((int)(pos * 12)) + *(int*)self);
     }
 
-    internal static unsafe EscSortInfo* bwm(std.ee* self, uint pos)
+    internal static unsafe EscSortInfo* ElementAtConst(std.SortInfoVector* self, uint pos)
     {
         return (EscSortInfo*)(unchecked((int)(pos * 12)) + *(int*)self);
     }
 
-    internal static unsafe std.fe* ako(std.ee* self, std.fe* retRef)
+    internal static unsafe std.fe* GetAllocator(std.SortInfoVector* self, std.fe* retRef)
     {
         return retRef;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool akp(std.ee* self)
+    internal static unsafe bool Empty(std.SortInfoVector* self)
     {
         // Empty when first equals last. This also holds for a vector never allocated, where both
         // are zero.
         return *(int*)self == *(int*)((nint)self + 4);
     }
 
-    internal static unsafe uint akq(std.ee* self)
+    internal static unsafe uint MaxSize(std.SortInfoVector* self)
     {
         // 357913941 is 4294967295 / 12 rounded down: the most 12-byte elements a 32-bit byte count
         // can cover.
         return 357913941U;
     }
 
-    internal static unsafe uint akr(std.ee* self)
+    internal static unsafe uint Size(std.SortInfoVector* self)
     {
         // Size in elements. Example: 60 bytes between first and last gives 5.
         return unchecked((uint)((*(int*)((nint)self + 4) - *(int*)self) / 12));
     }
 
-    internal static unsafe void akt(std.ee* self)
+    internal static unsafe void ShrinkToFit(std.SortInfoVector* self)
     {
         // Trims spare capacity. Nothing happens when last already equals end of storage. An empty
-        // vector goes to Tidy, otherwise ajw gets the current size.
+        // vector goes to Tidy, otherwise Reallocate gets the current size.
         uint pb = unchecked((uint)*(int*)((nint)self + 4));
         if (*(int*)((nint)self + 8) != unchecked((int)pb))
         {
@@ -97,83 +97,83 @@ partial class Module1
                 return;
             }
 
-            ajw(self, unchecked((uint)((int)unchecked(pb - pa) / 12)));
+            Reallocate(self, unchecked((uint)((int)unchecked(pb - pa) / 12)));
         }
     }
 
-    internal static unsafe std.ff* aku(std.ee* self, std.ff* bRef)
+    internal static unsafe std.SortInfoReverseIterator* ReverseBegin(std.SortInfoVector* self, std.SortInfoReverseIterator* bRef)
     {
-        aky(self, bRef);
+        ReverseBeginConst(self, bRef);
         return bRef;
     }
 
-    internal static unsafe std.ff* akv(std.ee* self, std.ff* bRef)
+    internal static unsafe std.SortInfoReverseIterator* ReverseEnd(std.SortInfoVector* self, std.SortInfoReverseIterator* bRef)
     {
-        akz(self, bRef);
+        ReverseEndConst(self, bRef);
         return bRef;
     }
 
-    internal static unsafe std.dj* akw(std.ee* self, std.dj* retRef)
+    internal static unsafe std.SortInfoConstIterator* ConstEnd(std.SortInfoVector* self, std.SortInfoConstIterator* retRef)
     {
-        alb(self, retRef);
+        End(self, retRef);
         return retRef;
     }
 
-    internal static unsafe std.dj* akx(std.ee* self, std.dj* retRef)
+    internal static unsafe std.SortInfoConstIterator* ConstBegin(std.SortInfoVector* self, std.SortInfoConstIterator* retRef)
     {
-        alc(self, retRef);
+        Begin(self, retRef);
         return retRef;
     }
 
-    internal static unsafe std.dj* alb(std.ee* self, std.dj* retRef)
+    internal static unsafe std.SortInfoConstIterator* End(std.SortInfoVector* self, std.SortInfoConstIterator* retRef)
     {
         *(int*)retRef = *(int*)((nint)self + 4);
         return retRef;
     }
 
-    internal static unsafe std.dk* alb(std.ee* self, std.dk* retRef)
+    internal static unsafe std.SortInfoIterator* End(std.SortInfoVector* self, std.SortInfoIterator* retRef)
     {
         *(int*)retRef = *(int*)((nint)self + 4);
         return retRef;
     }
 
-    internal static unsafe std.dj* alc(std.ee* self, std.dj* retRef)
+    internal static unsafe std.SortInfoConstIterator* Begin(std.SortInfoVector* self, std.SortInfoConstIterator* retRef)
     {
         *(int*)retRef = *(int*)self;
         return retRef;
     }
 
-    internal static unsafe std.dk* alc(std.ee* self, std.dk* retRef)
+    internal static unsafe std.SortInfoIterator* Begin(std.SortInfoVector* self, std.SortInfoIterator* retRef)
     {
         *(int*)retRef = *(int*)self;
         return retRef;
     }
 
-    internal static unsafe uint ald(std.ee* self)
+    internal static unsafe uint HasUnusedCapacity(std.SortInfoVector* self)
     {
         // Returns 1 while at least one free slot remains before the end of storage, else 0.
         return *(int*)((nint)self + 8) == *(int*)((nint)self + 4) ? 0U : 1U;
     }
 
-    internal static unsafe uint ale(std.ee* self)
+    internal static unsafe uint UnusedCapacity(std.SortInfoVector* self)
     {
         // Free slots left. Example: 24 bytes between last and end of storage gives 2.
         return unchecked((uint)((*(int*)((nint)self + 8) - *(int*)((nint)self + 4)) / 12));
     }
 
-    internal static unsafe uint alf(std.ee* self)
+    internal static unsafe uint Capacity(std.SortInfoVector* self)
     {
         return unchecked((uint)((*(int*)((nint)self + 8) - *(int*)self) / 12));
     }
 
-    internal static unsafe void ali(std.ee* self)
+    internal static unsafe void Destroy(std.SortInfoVector* self)
     {
         Tidy(self);
     }
 
-    internal static unsafe std.dk* bwh(std.ee* self, std.dk* retRef, std.dj @where, EscSortInfo* val)
+    internal static unsafe std.SortInfoIterator* Emplace(std.SortInfoVector* self, std.SortInfoIterator* retRef, std.SortInfoConstIterator @where, EscSortInfo* val)
     {
-        ara(self, retRef, @where, val);
+        InsertOne(self, retRef, @where, val);
         return retRef;
     }
 
@@ -181,7 +181,7 @@ partial class Module1
     /// Move: the three pointers are taken over and the source is zeroed, so only the destination
     /// refers to the block afterwards.
     /// </summary>
-    internal static unsafe void alk(std.ee* self, std.ee* right)
+    internal static unsafe void MoveFrom(std.SortInfoVector* self, std.SortInfoVector* right)
     {
         *(int*)self = *(int*)right;
         *(int*)((nint)self + 4) = *(int*)((nint)right + 4);
@@ -191,7 +191,7 @@ partial class Module1
         *(int*)((nint)right + 8) = 0;
     }
 
-    internal static unsafe void alk(std.ee* self, std.ee* right, std.dw tag)
+    internal static unsafe void MoveFrom(std.SortInfoVector* self, std.SortInfoVector* right, std.dw tag)
     {
         *(int*)self = *(int*)right;
         *(int*)((nint)self + 4) = *(int*)((nint)right + 4);
@@ -201,7 +201,7 @@ partial class Module1
         *(int*)((nint)right + 8) = 0;
     }
 
-    internal static unsafe void alk(std.ee* self, std.ee* right, std.dl tag)
+    internal static unsafe void MoveFrom(std.SortInfoVector* self, std.SortInfoVector* right, std.dl tag)
     {
         *(int*)self = *(int*)right;
         *(int*)((nint)self + 4) = *(int*)((nint)right + 4);
@@ -211,7 +211,7 @@ partial class Module1
         *(int*)((nint)right + 8) = 0;
     }
 
-    internal static unsafe std.ee* bwo(std.ee* self, std.ee* right)
+    internal static unsafe std.SortInfoVector* MoveAssign(std.SortInfoVector* self, std.SortInfoVector* right)
     {
         // Self-assignment is skipped. Otherwise Tidy would run on the source before its pointers
         // are taken.
@@ -229,7 +229,7 @@ partial class Module1
         return self;
     }
 
-    internal static unsafe std.ee* alj(std.ee* self, std.ee* right, std.fe* allocator)
+    internal static unsafe std.SortInfoVector* Construct(std.SortInfoVector* self, std.SortInfoVector* right, std.fe* allocator)
     {
         *(int*)self = *(int*)right;
         *(int*)((nint)self + 4) = *(int*)((nint)right + 4);
@@ -240,7 +240,7 @@ partial class Module1
         return self;
     }
 
-    internal static unsafe std.ee* bwq(std.ee* self, std.ee* right)
+    internal static unsafe std.SortInfoVector* MoveConstruct(std.SortInfoVector* self, std.SortInfoVector* right)
     {
         *(int*)self = *(int*)right;
         *(int*)((nint)self + 4) = *(int*)((nint)right + 4);
@@ -251,25 +251,25 @@ partial class Module1
         return self;
     }
 
-    internal static unsafe std.ee* alj(std.ee* self, uint count, EscSortInfo* val, std.fe* allocator)
+    internal static unsafe std.SortInfoVector* Construct(std.SortInfoVector* self, uint count, EscSortInfo* val, std.fe* allocator)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
         *(int*)((nint)self + 8) = 0;
-        all(self, count, val);
+        ConstructCopies(self, count, val);
         return self;
     }
 
-    internal static unsafe std.ee* alj(std.ee* self, uint count, EscSortInfo* val)
+    internal static unsafe std.SortInfoVector* Construct(std.SortInfoVector* self, uint count, EscSortInfo* val)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
         *(int*)((nint)self + 8) = 0;
-        all(self, count, val);
+        ConstructCopies(self, count, val);
         return self;
     }
 
-    internal static unsafe std.ee* alj(std.ee* self, std.fe* allocator)
+    internal static unsafe std.SortInfoVector* Construct(std.SortInfoVector* self, std.fe* allocator)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
@@ -277,7 +277,7 @@ partial class Module1
         return self;
     }
 
-    internal static unsafe std.ee* alj(std.ee* self)
+    internal static unsafe std.SortInfoVector* Construct(std.SortInfoVector* self)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
@@ -898,7 +898,7 @@ partial class Module1
     /// Replaces the whole contents with [first, last). The buffer is replaced only when the new
     /// count exceeds capacity. A large enough buffer is reused.
     /// </summary>
-    internal static unsafe void asg(std.ee* self, EscSortInfo* first, EscSortInfo* last, std.forward_iterator_tag tag)
+    internal static unsafe void AssignRange(std.SortInfoVector* self, EscSortInfo* first, EscSortInfo* last, std.forward_iterator_tag tag)
     {
         uint grown;
         uint half;
@@ -934,13 +934,13 @@ partial class Module1
 
             newCapacity = chosen;
             Tidy(self);
-            aka(self, newCapacity);
+            Buy(self, newCapacity);
         }
 
-        // Copying always starts at the first slot, and the end ata returns becomes the new last
-        // pointer at offset 4.
+        // Copying always starts at the first slot, and the end CopyElements returns becomes the new
+        // last pointer at offset 4.
         EscSortInfo* valRef_1 = *(EscSortInfo**)self;
-        *(int*)((nint)self + 4) = (int)ata(first, last, valRef_1);
+        *(int*)((nint)self + 4) = (int)CopyElements(first, last, valRef_1);
     }
 
     internal static unsafe std.hn* asu(std.hn* self, HWND__** hw)
@@ -969,10 +969,10 @@ partial class Module1
 
     internal static unsafe EscSortInfo* asz(EscSortInfo* first, EscSortInfo* last, EscSortInfo* dest, std.fc* allocator)
     {
-        return ata(first, last, dest);
+        return CopyElements(first, last, dest);
     }
 
-    internal static unsafe EscSortInfo* ata(EscSortInfo* first, EscSortInfo* last, EscSortInfo* dest)
+    internal static unsafe EscSortInfo* CopyElements(EscSortInfo* first, EscSortInfo* last, EscSortInfo* dest)
     {
         // size is in bytes, not elements: 3 elements copy 36 bytes. memmove allows the ranges to
         // overlap.
@@ -983,12 +983,12 @@ partial class Module1
 
     internal static unsafe EscSortInfo* atb(EscSortInfo* first, EscSortInfo* last, EscSortInfo* dest, std.fc* allocator)
     {
-        return ata(first, last, dest);
+        return CopyElements(first, last, dest);
     }
 
     internal static unsafe EscSortInfo* atd(EscSortInfo* first, EscSortInfo* last, EscSortInfo* dest, std.fc* allocator)
     {
-        return ata(first, last, dest);
+        return CopyElements(first, last, dest);
     }
 
     internal static unsafe void atn(std.gs* pnode)

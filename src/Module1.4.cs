@@ -6,7 +6,7 @@ partial class Module1
     /// Buys room for count elements of the EscSortInfo vector: first and last at the new block,
     /// end of storage count * 12 bytes past it. The vector must hold no block.
     /// </summary>
-    internal static unsafe void aka(std.ee* self, uint count)
+    internal static unsafe void Buy(std.SortInfoVector* self, uint count)
     {
         int first = (int)AllocateArray(count, 12, true);
         *(int*)self = first;
@@ -18,10 +18,10 @@ partial class Module1
     /// Moves the elements into a new block of exactly count elements, count not below the size,
     /// and frees the old block.
     /// </summary>
-    internal static unsafe void ajw(std.ee* self, uint count)
+    internal static unsafe void Reallocate(std.SortInfoVector* self, uint count)
     {
         EscSortInfo* first = (EscSortInfo*)AllocateArray(count, 12, true);
-        EscSortInfo* last = ata(*(EscSortInfo**)self, *(EscSortInfo**)((nint)self + 4), first);
+        EscSortInfo* last = CopyElements(*(EscSortInfo**)self, *(EscSortInfo**)((nint)self + 4), first);
         Tidy(self);
         *(int*)self = (int)first;
         *(int*)((nint)self + 4) = (int)last;
@@ -34,19 +34,19 @@ partial class Module1
     /// spare capacity is too small, a block of CalculateGrowth(size + count) elements replaces
     /// the old one.
     /// </summary>
-    internal static unsafe void ajt(std.ee* self, std.dk* retRef, std.dj @where, uint count, EscSortInfo* val)
+    internal static unsafe void InsertCopies(std.SortInfoVector* self, std.SortInfoIterator* retRef, std.SortInfoConstIterator @where, uint count, EscSortInfo* val)
     {
         EscSortInfo copy = *val;
         int offset = *(int*)&@where - *(int*)self;
-        if (ale(self) < count)
+        if (UnusedCapacity(self) < count)
         {
             EscSortInfo* oldFirst = *(EscSortInfo**)self;
             EscSortInfo* oldWhere = *(EscSortInfo**)&@where;
             EscSortInfo* oldLast = *(EscSortInfo**)((nint)self + 4);
-            uint capacity = CalculateGrowth(self, akr(self) + count);
+            uint capacity = CalculateGrowth(self, Size(self) + count);
             EscSortInfo* first = (EscSortInfo*)AllocateArray(capacity, 12, true);
-            ata(oldFirst, oldWhere, first);
-            EscSortInfo* last = ata(oldWhere, oldLast, (EscSortInfo*)((nint)first + offset + (int)(count * 12)));
+            CopyElements(oldFirst, oldWhere, first);
+            EscSortInfo* last = CopyElements(oldWhere, oldLast, (EscSortInfo*)((nint)first + offset + (int)(count * 12)));
             Tidy(self);
             *(int*)self = (int)first;
             *(int*)((nint)self + 4) = (int)last;
@@ -55,7 +55,7 @@ partial class Module1
         else
         {
             EscSortInfo* at = *(EscSortInfo**)&@where;
-            *(int*)((nint)self + 4) = (int)ata(at, *(EscSortInfo**)((nint)self + 4), (EscSortInfo*)((nint)at + (int)(count * 12)));
+            *(int*)((nint)self + 4) = (int)CopyElements(at, *(EscSortInfo**)((nint)self + 4), (EscSortInfo*)((nint)at + (int)(count * 12)));
         }
 
         EscSortInfo* inserted = (EscSortInfo*)(*(int*)self + offset);
@@ -63,19 +63,19 @@ partial class Module1
         *(int*)retRef = (int)inserted;
     }
 
-    internal static unsafe void ara(std.ee* self, std.dk* retRef, std.dj @where, EscSortInfo* val)
+    internal static unsafe void InsertOne(std.SortInfoVector* self, std.SortInfoIterator* retRef, std.SortInfoConstIterator @where, EscSortInfo* val)
     {
-        ajt(self, retRef, @where, 1, val);
+        InsertCopies(self, retRef, @where, 1, val);
     }
 
     /// <summary>
     /// Constructs count copies of *val in an empty vector; nothing is bought for count 0.
     /// </summary>
-    internal static unsafe void all(std.ee* self, uint count, EscSortInfo* val)
+    internal static unsafe void ConstructCopies(std.SortInfoVector* self, uint count, EscSortInfo* val)
     {
         if (count != 0)
         {
-            aka(self, count);
+            Buy(self, count);
             *(int*)((nint)self + 4) = (int)UninitializedFill(self, *(EscSortInfo**)self, count, val);
         }
     }
@@ -84,12 +84,12 @@ partial class Module1
     /// Resizes to count elements. Elements past count are dropped; new elements are zeroed, in a
     /// block grown by CalculateGrowth when the capacity is too small.
     /// </summary>
-    internal static unsafe void aks(std.ee* self, uint count)
+    internal static unsafe void Resize(std.SortInfoVector* self, uint count)
     {
-        uint size = akr(self);
-        if (count > alf(self))
+        uint size = Size(self);
+        if (count > Capacity(self))
         {
-            ajw(self, CalculateGrowth(self, count));
+            Reallocate(self, CalculateGrowth(self, count));
         }
 
         if (count > size)
@@ -104,48 +104,48 @@ partial class Module1
     /// <summary>
     /// Copy construction: a block of exactly the source's size holds a copy of its elements.
     /// </summary>
-    internal static unsafe std.ee* alh(std.ee* self, std.ee* right)
+    internal static unsafe std.SortInfoVector* CopyConstruct(std.SortInfoVector* self, std.SortInfoVector* right)
     {
-        alj(self);
-        uint count = akr(right);
+        Construct(self);
+        uint count = Size(right);
         if (count != 0)
         {
-            aka(self, count);
-            *(int*)((nint)self + 4) = (int)ata(*(EscSortInfo**)right, *(EscSortInfo**)((nint)right + 4), *(EscSortInfo**)self);
+            Buy(self, count);
+            *(int*)((nint)self + 4) = (int)CopyElements(*(EscSortInfo**)right, *(EscSortInfo**)((nint)right + 4), *(EscSortInfo**)self);
         }
 
         return self;
     }
 
     /// <summary>
-    /// Copy assignment: the source's elements replace the contents, as asg assigns a range.
+    /// Copy assignment: the source's elements replace the contents, as AssignRange assigns a range.
     /// </summary>
-    internal static unsafe std.ee* alj(std.ee* self, std.ee* right)
+    internal static unsafe std.SortInfoVector* Assign(std.SortInfoVector* self, std.SortInfoVector* right)
     {
         if (self != right)
         {
-            asg(self, *(EscSortInfo**)right, *(EscSortInfo**)((nint)right + 4), default);
+            AssignRange(self, *(EscSortInfo**)right, *(EscSortInfo**)((nint)right + 4), default);
         }
 
         return self;
     }
 
     /// <summary>Reverse begin: the position of last.</summary>
-    internal static unsafe std.ff* aky(std.ee* self, std.ff* bRef)
+    internal static unsafe std.SortInfoReverseIterator* ReverseBeginConst(std.SortInfoVector* self, std.SortInfoReverseIterator* bRef)
     {
         *(int*)bRef = *(int*)((nint)self + 4);
         return bRef;
     }
 
     /// <summary>Reverse end: the position of first.</summary>
-    internal static unsafe std.ff* akz(std.ee* self, std.ff* bRef)
+    internal static unsafe std.SortInfoReverseIterator* ReverseEndConst(std.SortInfoVector* self, std.SortInfoReverseIterator* bRef)
     {
         *(int*)bRef = *(int*)self;
         return bRef;
     }
 
     /// <summary>Writes count copies of *val from ptr on, 12 bytes apart.</summary>
-    internal static unsafe void asd(EscSortInfo* ptr, uint count, EscSortInfo* val, std.fc* allocator, std.dw tag)
+    internal static unsafe void UninitializedFillN(EscSortInfo* ptr, uint count, EscSortInfo* val, std.fc* allocator, std.dw tag)
     {
         for (; count != 0; count--)
         {
@@ -155,7 +155,7 @@ partial class Module1
     }
 
     /// <summary>Clears the vector: last goes back to first, the block stays.</summary>
-    internal static unsafe void aog(std.et* self)
+    internal static unsafe void ClearContents(std.et* self)
     {
         *(int*)((nint)self + 4) = *(int*)self;
     }

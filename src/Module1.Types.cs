@@ -91,8 +91,8 @@ internal enum EGDrawingTechnique { }
 namespace std
 {
     // vector<EscSortInfo> and its value holder; vector et, vector of CString fi
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ee { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ed { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct SortInfoVector { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct SortInfoVectorVal { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct et { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct fi { }
     // list<EscGridRange*>, its value holders and its node
@@ -132,14 +132,14 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct dd { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct dg { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct di { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct dj { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct dk { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct SortInfoConstIterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct SortInfoIterator { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct dn { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct dp { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ds { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct er { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct es { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ff { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct SortInfoReverseIterator { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct fo { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct fq { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct hc { }

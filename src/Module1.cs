@@ -642,7 +642,7 @@ internal partial class Module1
 
 	internal unsafe static void SortInfoArrayResize(EscSortInfoArray* self, uint n)
 	{
-		Module1.aks((std.ee*)self, n);
+		Module1.Resize((std.SortInfoVector*)self, n);
 	}
 
 	internal unsafe static EscSortInfoArray* SortInfoArrayConstruct(EscSortInfoArray* self)
@@ -655,31 +655,31 @@ internal partial class Module1
 
 	internal unsafe static void SortInfoArrayDestroy(EscSortInfoArray* self)
 	{
-		Module1.Tidy((std.ee*)self);
+		Module1.Tidy((std.SortInfoVector*)self);
 	}
 
 	[SpecialName]
 	internal unsafe static EscSortInfoArray* SortInfoArrayAssign(EscSortInfoArray* self, EscSortInfoArray* other)
 	{
-		Module1.alj((std.ee*)self, (std.ee*)other);
+		Module1.Assign((std.SortInfoVector*)self, (std.SortInfoVector*)other);
 		return self;
 	}
 
 	internal unsafe static EscSortInfoArray* SortInfoArrayMoveAssign(EscSortInfoArray* self, EscSortInfoArray* other)
 	{
-		Module1.bwq((std.ee*)self, (std.ee*)other);
+		Module1.MoveConstruct((std.SortInfoVector*)self, (std.SortInfoVector*)other);
 		return self;
 	}
 
 	internal unsafe static EscSortInfoArray* SortInfoArrayCopy(EscSortInfoArray* self, EscSortInfoArray* other)
 	{
-		Module1.alh((std.ee*)self, (std.ee*)other);
+		Module1.CopyConstruct((std.SortInfoVector*)self, (std.SortInfoVector*)other);
 		return self;
 	}
 
 	internal unsafe static EscSortInfoArray* SortInfoArrayMove(EscSortInfoArray* self, EscSortInfoArray* other)
 	{
-		Module1.bwo((std.ee*)self, (std.ee*)other);
+		Module1.MoveAssign((std.SortInfoVector*)self, (std.SortInfoVector*)other);
 		return self;
 	}
 
@@ -976,7 +976,7 @@ internal partial class Module1
 
 	internal unsafe static void VectorClear(std.et* self)
 	{
-		Module1.aog(self);
+		Module1.ClearContents(self);
 	}
 
 	internal unsafe static std.dd* TreeIteratorBegin(std.ew* self, std.dd* e)
@@ -1011,69 +1011,69 @@ internal partial class Module1
 	/// Storage layout used by these accessors: first element at offset 0, last (one past the used
 	/// elements) at 4, end of storage at 8.
 	/// </summary>
-	internal unsafe static EscSortInfo** GetEndOfStorage(std.ed* self)
+	internal unsafe static EscSortInfo** GetEndOfStorage(std.SortInfoVectorVal* self)
 	{
 		return (EscSortInfo**)((IntPtr)self + 8);
 	}
 
-	internal unsafe static EscSortInfo** GetEndOfStorageConst(std.ed* self)
+	internal unsafe static EscSortInfo** GetEndOfStorageConst(std.SortInfoVectorVal* self)
 	{
 		return (EscSortInfo**)((IntPtr)self + 8);
 	}
 
-	internal unsafe static EscSortInfo** GetLastElement(std.ed* self)
+	internal unsafe static EscSortInfo** GetLastElement(std.SortInfoVectorVal* self)
 	{
 		return (EscSortInfo**)((IntPtr)self + 4);
 	}
 
-	internal unsafe static EscSortInfo** GetLastElementConst(std.ed* self)
+	internal unsafe static EscSortInfo** GetLastElementConst(std.SortInfoVectorVal* self)
 	{
 		return (EscSortInfo**)((IntPtr)self + 4);
 	}
 
-	internal unsafe static EscSortInfo** GetFirstElement(std.ed* self)
+	internal unsafe static EscSortInfo** GetFirstElement(std.SortInfoVectorVal* self)
 	{
 		return (EscSortInfo**)self;
 	}
 
-	internal unsafe static EscSortInfo** GetFirstElementConst(std.ed* self)
+	internal unsafe static EscSortInfo** GetFirstElementConst(std.SortInfoVectorVal* self)
 	{
 		return (EscSortInfo**)self;
 	}
 
-	internal unsafe static std.fd* GetAllocator(std.ed* self)
+	internal unsafe static std.fd* GetAllocator(std.SortInfoVectorVal* self)
 	{
 		return (std.fd*)self;
 	}
 
-	internal unsafe static std.fd* GetAllocatorConst(std.ed* self)
+	internal unsafe static std.fd* GetAllocatorConst(std.SortInfoVectorVal* self)
 	{
 		return (std.fd*)self;
 	}
 
-	internal unsafe static std.fc* GetAllocatorRef(std.ed* self)
+	internal unsafe static std.fc* GetAllocatorRef(std.SortInfoVectorVal* self)
 	{
 		return (std.fc*)self;
 	}
 
-	internal unsafe static std.fc* GetAllocatorRefConst(std.ed* self)
+	internal unsafe static std.fc* GetAllocatorRefConst(std.SortInfoVectorVal* self)
 	{
 		return (std.fc*)self;
 	}
 
-	internal unsafe static void SwapProxies(std.ed* self, std.ed* _Right)
+	internal unsafe static void SwapProxies(std.SortInfoVectorVal* self, std.SortInfoVectorVal* _Right)
 	{
 	}
 
-	internal unsafe static void OrphanAll(std.ed* self)
+	internal unsafe static void OrphanAll(std.SortInfoVectorVal* self)
 	{
 	}
 
-	internal unsafe static void AllocateProxy(std.ed* self, std.fc* _Al)
+	internal unsafe static void AllocateProxy(std.SortInfoVectorVal* self, std.fc* _Al)
 	{
 	}
 
-	internal unsafe static void FreeProxy(std.ed* self, std.fc* _Al)
+	internal unsafe static void FreeProxy(std.SortInfoVectorVal* self, std.fc* _Al)
 	{
 	}
 
@@ -1081,7 +1081,7 @@ internal partial class Module1
 	/// An all-zero first, last and end-of-storage triple means empty with no block allocated, which
 	/// is the state Tidy also leaves.
 	/// </summary>
-	internal unsafe static std.ed* VectorValConstruct(std.ed* self)
+	internal unsafe static std.SortInfoVectorVal* VectorValConstruct(std.SortInfoVectorVal* self)
 	{
 		*(int*)self = 0;
 		*(int*)((IntPtr)self + 4) = 0;
@@ -1089,7 +1089,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void DestroyElements(std.ee* self, EscSortInfo* first, EscSortInfo* last)
+	internal unsafe static void DestroyElements(std.SortInfoVector* self, EscSortInfo* first, EscSortInfo* last)
 	{
 	}
 
@@ -1097,10 +1097,10 @@ internal partial class Module1
 	/// Fills _Count elements starting at _Ptr and returns the address just past them, stepping 12
 	/// bytes per element.
 	/// </summary>
-	internal unsafe static EscSortInfo* UninitializedFill(std.ee* self, EscSortInfo* _Ptr, uint _Count, EscSortInfo* _Pval)
+	internal unsafe static EscSortInfo* UninitializedFill(std.SortInfoVector* self, EscSortInfo* _Ptr, uint _Count, EscSortInfo* _Pval)
 	{
 		std.dw tag = default(std.dw);
-		Module1.asd(_Ptr, _Count, _Pval, (std.fc*)self, tag);
+		Module1.UninitializedFillN(_Ptr, _Count, _Pval, (std.fc*)self, tag);
 		return (EscSortInfo*)((IntPtr)_Ptr + (int)(_Count * 12U));
 	}
 
@@ -1108,7 +1108,7 @@ internal partial class Module1
 	/// Frees storage only when the first pointer is non-zero. All three pointers are then zeroed,
 	/// so a second call does nothing.
 	/// </summary>
-	internal unsafe static void Tidy(std.ee* self)
+	internal unsafe static void Tidy(std.SortInfoVector* self)
 	{
 		uint first = (uint)(*(int*)self);
 		if (first != 0U)
@@ -1123,7 +1123,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool IsInside(std.ee* self, EscSortInfo* _Ptr)
+	internal unsafe static bool IsInside(std.SortInfoVector* self, EscSortInfo* _Ptr)
 	{
 		int result;
 		// Treats the used elements as a half-open range [first, last). The last pointer itself and
@@ -1143,7 +1143,7 @@ internal partial class Module1
 	/// Grows capacity by half again, and never grows below the requested _Count. For example,
 	/// capacity 10 gives 15. With capacity 10 and _Count 20, the result is 20.
 	/// </summary>
-	internal unsafe static uint CalculateGrowth(std.ee* self, uint _Count)
+	internal unsafe static uint CalculateGrowth(std.SortInfoVector* self, uint _Count)
 	{
 		// Capacity is counted in 12-byte elements, between the first pointer and the
 		// end-of-storage pointer.
@@ -1173,11 +1173,11 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static void DestroyRange(std.ee* self, EscSortInfo* _First, EscSortInfo* _Last)
+	internal unsafe static void DestroyRange(std.SortInfoVector* self, EscSortInfo* _First, EscSortInfo* _Last)
 	{
 	}
 
-	internal unsafe static void SwapStorage(std.ee* self, std.ee* _Right)
+	internal unsafe static void SwapStorage(std.SortInfoVector* self, std.SortInfoVector* _Right)
 	{
 		// Guards against swapping storage with itself.
 		if (self != _Right)
@@ -1198,7 +1198,7 @@ internal partial class Module1
 	/// Sets last equal to first. The size becomes zero while the block and its capacity stay in
 	/// place, and no element is destroyed.
 	/// </summary>
-	internal unsafe static void ClearContents(std.ee* self)
+	internal unsafe static void ClearContents(std.SortInfoVector* self)
 	{
 		*(int*)((IntPtr)self + 4) = *(int*)self;
 	}

@@ -14,11 +14,11 @@ public unsafe class SortInfoTests
 
     private static int[] Firsts(EscSortInfoArray* array)
     {
-        std.ee* v = (std.ee*)array;
-        int[] result = new int[Module1.akr(v)];
+        std.SortInfoVector* v = (std.SortInfoVector*)array;
+        int[] result = new int[Module1.Size(v)];
         for (uint i = 0; i < result.Length; i++)
         {
-            result[i] = *(int*)Module1.akm(v, i);
+            result[i] = *(int*)Module1.ElementAt(v, i);
         }
 
         return result;
@@ -29,15 +29,15 @@ public unsafe class SortInfoTests
     {
         EscSortInfoArray a, b, c;
         Module1.SortInfoArrayConstruct(&a);
-        std.ee* v = (std.ee*)&a;
-        std.dk at;
+        std.SortInfoVector* v = (std.SortInfoVector*)&a;
+        std.SortInfoIterator at;
         EscSortInfo one = Info(1), two = Info(2);
-        Module1.bwh(v, &at, default(std.dj), &two);
-        std.dj begin;
-        Module1.akx(v, &begin);
-        Module1.akf(v, &at, begin, 2, &one);
+        Module1.Emplace(v, &at, default(std.SortInfoConstIterator), &two);
+        std.SortInfoConstIterator begin;
+        Module1.ConstBegin(v, &begin);
+        Module1.Insert(v, &at, begin, 2, &one);
         Assert.Equal(new[] { 1, 1, 2 }, Firsts(&a));
-        Module1.akh(v);
+        Module1.PopBack(v);
         Module1.SortInfoArrayResize(&a, 4);
         Assert.Equal(new[] { 1, 1, 0, 0 }, Firsts(&a));
         Module1.SortInfoArrayCopy(&b, &a);
@@ -48,15 +48,15 @@ public unsafe class SortInfoTests
         Assert.Equal(Firsts(&a), Firsts(&c));
         Module1.SortInfoArrayDestroy(&c);
         Module1.SortInfoArrayMove(&c, &b);
-        Assert.True(Module1.akp((std.ee*)&b));
-        Assert.Equal(4u, Module1.akr((std.ee*)&c));
-        Module1.akt((std.ee*)&c);
-        Assert.Equal(4u, Module1.alf((std.ee*)&c));
-        Module1.SwapStorage((std.ee*)&c, (std.ee*)&b);
-        Assert.Equal(4u, Module1.akr((std.ee*)&b));
-        Module1.ClearContents((std.ee*)&b);
-        Assert.True(Module1.akp((std.ee*)&b));
-        Assert.Equal(4u, Module1.alf((std.ee*)&b));
+        Assert.True(Module1.Empty((std.SortInfoVector*)&b));
+        Assert.Equal(4u, Module1.Size((std.SortInfoVector*)&c));
+        Module1.ShrinkToFit((std.SortInfoVector*)&c);
+        Assert.Equal(4u, Module1.Capacity((std.SortInfoVector*)&c));
+        Module1.SwapStorage((std.SortInfoVector*)&c, (std.SortInfoVector*)&b);
+        Assert.Equal(4u, Module1.Size((std.SortInfoVector*)&b));
+        Module1.ClearContents((std.SortInfoVector*)&b);
+        Assert.True(Module1.Empty((std.SortInfoVector*)&b));
+        Assert.Equal(4u, Module1.Capacity((std.SortInfoVector*)&b));
         Module1.SortInfoArrayMoveAssign(&c, &b);
         Module1.SortInfoArrayDestroy(&a);
         Module1.SortInfoArrayDestroy(&c);
@@ -68,18 +68,18 @@ public unsafe class SortInfoTests
     {
         EscSortInfoArray a;
         Module1.SortInfoArrayConstruct(&a);
-        std.ee* v = (std.ee*)&a;
+        std.SortInfoVector* v = (std.SortInfoVector*)&a;
         EscSortInfo seven = Info(7);
-        Module1.alj(v, 3, &seven);
-        *(int*)Module1.akm(v, 1) = 8;
-        Module1.akd(v, 1);
-        std.dk at;
-        std.dj begin;
-        Module1.akx(v, &begin);
-        Module1.akf(v, &at, begin, Module1.akm(v, 1));
+        Module1.Construct(v, 3, &seven);
+        *(int*)Module1.ElementAt(v, 1) = 8;
+        Module1.PopBackCount(v, 1);
+        std.SortInfoIterator at;
+        std.SortInfoConstIterator begin;
+        Module1.ConstBegin(v, &begin);
+        Module1.Insert(v, &at, begin, Module1.ElementAt(v, 1));
         Assert.Equal(new[] { 8, 7, 8 }, Firsts(&a));
-        Module1.akx(v, &begin);
-        Module1.akf(v, &at, begin, 2, Module1.akm(v, 1));
+        Module1.ConstBegin(v, &begin);
+        Module1.Insert(v, &at, begin, 2, Module1.ElementAt(v, 1));
         Assert.Equal(new[] { 7, 7, 8, 7, 8 }, Firsts(&a));
         Module1.SortInfoArrayDestroy(&a);
     }
@@ -89,16 +89,16 @@ public unsafe class SortInfoTests
     {
         EscSortInfoArray a;
         Module1.SortInfoArrayConstruct(&a);
-        std.ee* v = (std.ee*)&a;
-        Module1.aks(v, 10);
+        std.SortInfoVector* v = (std.SortInfoVector*)&a;
+        Module1.Resize(v, 10);
         Assert.Equal(15u, Module1.CalculateGrowth(v, 11));
         Assert.Equal(20u, Module1.CalculateGrowth(v, 20));
-        std.dk at;
-        std.dj end;
-        Module1.akw(v, &end);
+        std.SortInfoIterator at;
+        std.SortInfoConstIterator end;
+        Module1.ConstEnd(v, &end);
         EscSortInfo one = Info(1);
-        Module1.akf(v, &at, end, &one);
-        Assert.Equal(15u, Module1.alf(v));
+        Module1.Insert(v, &at, end, &one);
+        Assert.Equal(15u, Module1.Capacity(v));
         Module1.SortInfoArrayDestroy(&a);
     }
 
