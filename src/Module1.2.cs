@@ -289,149 +289,149 @@ partial class Module1
     {
     }
 
-    internal static unsafe uint* alq(std.ea* self)
+    internal static unsafe uint* GetSize(std.RangePtrListVal* self)
     {
         return (uint*)((nint)self + 4);
     }
 
-    internal static unsafe uint* bwr(std.ea* self)
+    internal static unsafe uint* GetSizeConst(std.RangePtrListVal* self)
     {
         return (uint*)((nint)self + 4);
     }
 
-    internal static unsafe std.fl** alr(std.ea* self)
+    internal static unsafe std.RangePtrListNode** GetHead(std.RangePtrListVal* self)
     {
-        return (std.fl**)self;
+        return (std.RangePtrListNode**)self;
     }
 
-    internal static unsafe std.fl** bws(std.ea* self)
+    internal static unsafe std.RangePtrListNode** GetHeadConst(std.RangePtrListVal* self)
     {
-        return (std.fl**)self;
+        return (std.RangePtrListNode**)self;
     }
 
-    internal static unsafe std.fm* als(std.ea* self)
-    {
-        return (std.fm*)self;
-    }
-
-    internal static unsafe std.fm* bwt(std.ea* self)
+    internal static unsafe std.fm* GetAllocator(std.RangePtrListVal* self)
     {
         return (std.fm*)self;
     }
 
-    internal static unsafe std.fk* alt(std.ea* self)
+    internal static unsafe std.fm* GetAllocatorConst(std.RangePtrListVal* self)
+    {
+        return (std.fm*)self;
+    }
+
+    internal static unsafe std.fk* GetAllocatorRef(std.RangePtrListVal* self)
     {
         return (std.fk*)self;
     }
 
-    internal static unsafe std.fk* bwu(std.ea* self)
+    internal static unsafe std.fk* GetAllocatorRefConst(std.RangePtrListVal* self)
     {
         return (std.fk*)self;
     }
 
-    internal static unsafe void alu(std.ea* self, std.ea* right)
+    internal static unsafe void SwapProxies(std.RangePtrListVal* self, std.RangePtrListVal* right)
     {
     }
 
-    internal static unsafe void alv(std.ea* self)
+    internal static unsafe void OrphanAll(std.RangePtrListVal* self)
     {
     }
 
     /// <summary>
     /// Frees one 12-byte list node.
     /// </summary>
-    internal static unsafe void alx(std.ea* self, std.fl* pnode)
+    internal static unsafe void FreeNode(std.RangePtrListVal* self, std.RangePtrListNode* pnode)
     {
         DeallocateArray(pnode, 1, 12);
     }
 
-    internal static unsafe std.fl* aly(std.ea* self)
+    internal static unsafe std.RangePtrListNode* BuyHeadNode(std.RangePtrListVal* self)
     {
-        return alw(self, 0, 0);
+        return BuyNode(self, 0, 0);
     }
 
-    internal static unsafe void alz(std.ea* self, std.fk* allocator)
-    {
-    }
-
-    internal static unsafe void ama(std.ea* self, std.fk* allocator)
+    internal static unsafe void AllocateProxy(std.RangePtrListVal* self, std.fk* allocator)
     {
     }
 
-    internal static unsafe void amb(std.ea* self)
+    internal static unsafe void FreeProxy(std.RangePtrListVal* self, std.fk* allocator)
+    {
+    }
+
+    internal static unsafe void FreeHeadNode(std.RangePtrListVal* self)
     {
         DeallocateArray((void*)(*(int*)self), 1, 12);
     }
 
     /// <summary>
-    /// List layout: offset 0 holds the sentinel head node from alw, offset 4 the element count.
-    /// Both are zeroed before alw runs so the object is never half-set.
+    /// List layout: offset 0 holds the sentinel head node from BuyNode, offset 4 the element count.
+    /// Both are zeroed before BuyNode runs so the object is never half-set.
     /// </summary>
-    internal static unsafe std.ea* yn(std.ea* self)
+    internal static unsafe std.RangePtrListVal* Construct(std.RangePtrListVal* self)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
-        *(int*)self = (int)alw(self, 0, 0);
+        *(int*)self = (int)BuyNode(self, 0, 0);
         return self;
     }
 
     /// <summary>
     /// List node, 12 bytes: next at 0, prev at 4, EscGridRange pointer at 8.
     /// </summary>
-    internal static unsafe EscGridRange** amc(std.fl* pnode)
+    internal static unsafe EscGridRange** GetNodeValue(std.RangePtrListNode* pnode)
     {
         return (EscGridRange**)((nint)pnode + 8);
     }
 
-    internal static unsafe std.fl** amd(std.fl* pnode)
+    internal static unsafe std.RangePtrListNode** GetNodePrev(std.RangePtrListNode* pnode)
     {
-        return (std.fl**)((nint)pnode + 4);
+        return (std.RangePtrListNode**)((nint)pnode + 4);
     }
 
-    internal static unsafe std.fl** ame(std.fl* pnode)
+    internal static unsafe std.RangePtrListNode** GetNodeNext(std.RangePtrListNode* pnode)
     {
-        return (std.fl**)pnode;
+        return (std.RangePtrListNode**)pnode;
     }
 
-    internal static unsafe void amf(std.eb* self, std.fl* pnode)
+    internal static unsafe void FreeNode(std.RangePtrListStorage* self, std.RangePtrListNode* pnode)
     {
         DeallocateArray(pnode, 1, 12);
     }
 
-    internal static unsafe std.eb* yp(std.eb* self)
+    internal static unsafe std.RangePtrListStorage* Construct(std.RangePtrListStorage* self)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
-        *(int*)self = (int)alw((std.ea*)self, 0, 0);
+        *(int*)self = (int)BuyNode((std.RangePtrListVal*)self, 0, 0);
         return self;
     }
 
-    internal static unsafe void ami(std.ec* self)
+    internal static unsafe void Clear(std.RangePtrList* self)
     {
-        amt(self);
+        ClearNodes(self);
     }
 
-    internal static unsafe void aml(std.ec* self, std.dp where, std.ec* right, std.dp first, std.dp last, uint count)
+    internal static unsafe void Splice(std.RangePtrList* self, std.RangePtrListConstIterator where, std.RangePtrList* right, std.RangePtrListConstIterator first, std.RangePtrListConstIterator last, uint count)
     {
-        amk(self, where, right, first, last, count);
+        SpliceNodes(self, where, right, first, last, count);
     }
 
     /// <summary>
     /// Reverses the list in place by swapping next and prev on every node, the head included. next
     /// is read before each swap because the swap overwrites it.
     /// </summary>
-    internal static unsafe void amm(std.ec* self)
+    internal static unsafe void Reverse(std.RangePtrList* self)
     {
-        std.fl* head = *(std.fl**)self;
-        std.fl* next = *(std.fl**)head;
+        std.RangePtrListNode* head = *(std.RangePtrListNode**)self;
+        std.RangePtrListNode* next = *(std.RangePtrListNode**)head;
         *(int*)head = *(int*)((nint)head + 4);
         *(int*)((nint)head + 4) = (int)next;
         if (next != head)
         {
             do
             {
-                std.fl* node = next;
-                next = *(std.fl**)next;
+                std.RangePtrListNode* node = next;
+                next = *(std.RangePtrListNode**)next;
                 *(int*)node = *(int*)((nint)node + 4);
                 *(int*)((nint)node + 4) = (int)next;
             }
@@ -439,40 +439,40 @@ partial class Module1
         }
     }
 
-    internal static unsafe void amn(std.ec* self)
+    internal static unsafe void Sort(std.RangePtrList* self)
     {
         std.dq pred = default;
-        arc(self, pred);
+        Sort(self, pred);
     }
 
-    internal static unsafe void amp(std.ec* self)
+    internal static unsafe void Unique(std.RangePtrList* self)
     {
         std.dr pred = default;
-        are(self, pred);
+        Unique(self, pred);
     }
 
-    internal static unsafe void amr(std.ec* self, std.dp where, std.ec* right, std.dp first, std.dp last)
+    internal static unsafe void Splice(std.RangePtrList* self, std.RangePtrListConstIterator where, std.RangePtrList* right, std.RangePtrListConstIterator first, std.RangePtrListConstIterator last)
     {
-        bww(self, where, right, first, last);
+        SpliceRange(self, where, right, first, last);
     }
 
-    internal static unsafe void amr(std.ec* self, std.dp where, std.ec* right, std.dp first)
+    internal static unsafe void Splice(std.RangePtrList* self, std.RangePtrListConstIterator where, std.RangePtrList* right, std.RangePtrListConstIterator first)
     {
-        bwx(self, where, right, first);
+        SpliceOne(self, where, right, first);
     }
 
-    internal static unsafe void amr(std.ec* self, std.dp where, std.ec* right)
+    internal static unsafe void Splice(std.RangePtrList* self, std.RangePtrListConstIterator where, std.RangePtrList* right)
     {
-        bwy(self, where, right);
+        SpliceAll(self, where, right);
     }
 
-    internal static unsafe void ams(std.ec* self, std.ec* right)
+    internal static unsafe void Swap(std.RangePtrList* self, std.RangePtrList* right)
     {
         // Only the head pointer and the count are exchanged, so no node is copied or moved.
         // Swapping a list with itself is skipped.
         if (self != right)
         {
-            std.fl* pnodeValRef = *(std.fl**)self;
+            std.RangePtrListNode* pnodeValRef = *(std.RangePtrListNode**)self;
             *(int*)self = *(int*)right;
             *(int*)right = (int)pnodeValRef;
             uint sizeRef = unchecked((uint)*(int*)((nint)self + 4));
@@ -481,80 +481,80 @@ partial class Module1
         }
     }
 
-    internal static unsafe std.fn* ang(std.ec* self, std.fn* retRef)
+    internal static unsafe std.fn* GetAllocator(std.RangePtrList* self, std.fn* retRef)
     {
         return retRef;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool anh(std.ec* self)
+    internal static unsafe bool Empty(std.RangePtrList* self)
     {
         // Emptiness is decided by the count at offset 4, not by the head links.
         return *(int*)((nint)self + 4) == 0;
     }
 
-    internal static unsafe uint ani(std.ec* self)
+    internal static unsafe uint MaxSize(std.RangePtrList* self)
     {
         // Same limit as the vector: nodes are also 12 bytes.
         return 357913941U;
     }
 
-    internal static unsafe uint anj(std.ec* self)
+    internal static unsafe uint Size(std.RangePtrList* self)
     {
         return unchecked((uint)(*(int*)((nint)self + 4)));
     }
 
-    internal static unsafe std.fo* anl(std.ec* self, std.fo* bRef)
+    internal static unsafe std.RangePtrListReverseIterator* ReverseBegin(std.RangePtrList* self, std.RangePtrListReverseIterator* bRef)
     {
-        anp(self, bRef);
+        ReverseBeginConst(self, bRef);
         return bRef;
     }
 
-    internal static unsafe std.fo* anm(std.ec* self, std.fo* bRef)
+    internal static unsafe std.RangePtrListReverseIterator* ReverseEnd(std.RangePtrList* self, std.RangePtrListReverseIterator* bRef)
     {
-        anq(self, bRef);
+        ReverseEndConst(self, bRef);
         return bRef;
     }
 
-    internal static unsafe std.dp* ann(std.ec* self, std.dp* retRef)
+    internal static unsafe std.RangePtrListConstIterator* ConstEnd(std.RangePtrList* self, std.RangePtrListConstIterator* retRef)
     {
-        anu(self, retRef);
+        End(self, retRef);
         return retRef;
     }
 
-    internal static unsafe std.dp* ano(std.ec* self, std.dp* retRef)
+    internal static unsafe std.RangePtrListConstIterator* ConstBegin(std.RangePtrList* self, std.RangePtrListConstIterator* retRef)
     {
-        anv(self, retRef);
+        Begin(self, retRef);
         return retRef;
     }
 
-    internal static unsafe std.dn* ans(std.ec* self, std.dn* retRef)
+    internal static unsafe std.dn* UncheckedEnd(std.RangePtrList* self, std.dn* retRef)
     {
         *(int*)retRef = *(int*)self;
         return retRef;
     }
 
-    internal static unsafe std.fq* ans(std.ec* self, std.fq* retRef)
+    internal static unsafe std.fq* UncheckedEnd(std.RangePtrList* self, std.fq* retRef)
     {
         *(int*)retRef = *(int*)self;
         return retRef;
     }
 
-    internal static unsafe std.dp* anu(std.ec* self, std.dp* retRef)
+    internal static unsafe std.RangePtrListConstIterator* End(std.RangePtrList* self, std.RangePtrListConstIterator* retRef)
     {
         *(int*)retRef = *(int*)self;
         return retRef;
     }
 
-    internal static unsafe std.ds* anu(std.ec* self, std.ds* retRef)
+    internal static unsafe std.ds* End(std.RangePtrList* self, std.ds* retRef)
     {
         *(int*)retRef = *(int*)self;
         return retRef;
     }
 
-    internal static unsafe void anz(std.ec* self, std.ec* right)
+    internal static unsafe void SwapValues(std.RangePtrList* self, std.RangePtrList* right)
     {
-        std.fl* pnodeValRef = *(std.fl**)self;
+        std.RangePtrListNode* pnodeValRef = *(std.RangePtrListNode**)self;
         *(int*)self = *(int*)right;
         *(int*)right = (int)pnodeValRef;
         uint sizeRef = unchecked((uint)*(int*)((nint)self + 4));
@@ -562,13 +562,14 @@ partial class Module1
         *(int*)((nint)right + 4) = unchecked((int)sizeRef);
     }
 
-    internal static unsafe std.ec* bxe(std.ec* self, std.ec* right)
+    internal static unsafe std.RangePtrList* MoveAssign(std.RangePtrList* self, std.RangePtrList* right)
     {
         if (self != right)
         {
-            // amt runs on self before the swap, so right ends up holding self's head after amt.
-            amt(self);
-            std.fl* pnodeValRef = *(std.fl**)self;
+            // ClearNodes runs on self before the swap, so right ends up holding self's head after
+            // ClearNodes.
+            ClearNodes(self);
+            std.RangePtrListNode* pnodeValRef = *(std.RangePtrListNode**)self;
             *(int*)self = *(int*)right;
             *(int*)right = (int)pnodeValRef;
             uint sizeRef = unchecked((uint)*(int*)((nint)self + 4));
@@ -579,19 +580,19 @@ partial class Module1
         return self;
     }
 
-    internal static unsafe std.ec* any(std.ec* self, std.fn* allocator)
+    internal static unsafe std.RangePtrList* Construct(std.RangePtrList* self, std.fn* allocator)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
-        *(int*)self = (int)alw((std.ea*)self, 0, 0);
+        *(int*)self = (int)BuyNode((std.RangePtrListVal*)self, 0, 0);
         return self;
     }
 
-    internal static unsafe std.ec* any(std.ec* self)
+    internal static unsafe std.RangePtrList* Construct(std.RangePtrList* self)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
-        *(int*)self = (int)alw((std.ea*)self, 0, 0);
+        *(int*)self = (int)BuyNode((std.RangePtrListVal*)self, 0, 0);
         return self;
     }
 
@@ -847,22 +848,22 @@ partial class Module1
         return pmyValOldRef;
     }
 
-    internal static unsafe void are(std.ec* self, std.dr pred)
+    internal static unsafe void Unique(std.RangePtrList* self, std.dr pred)
     {
-        std.fl* pnodeValRef;
-        std.fl* pnodeValRef_2 = *(std.fl**)self;
-        std.fl* pnodeValRef_1 = *(std.fl**)pnodeValRef_2;
-        std.fl* pnode;
+        std.RangePtrListNode* pnodeValRef;
+        std.RangePtrListNode* pnodeValRef_2 = *(std.RangePtrListNode**)self;
+        std.RangePtrListNode* pnodeValRef_1 = *(std.RangePtrListNode**)pnodeValRef_2;
+        std.RangePtrListNode* pnode;
         // Removes each node whose stored pointer equals its predecessor's. Only adjacent
         // duplicates go, and pointers are compared, not range contents. An empty or one-element
         // list is left unchanged.
-        for (pnodeValRef = *(std.fl**)pnodeValRef_1; pnodeValRef != pnodeValRef_2; pnodeValRef = pnode)
+        for (pnodeValRef = *(std.RangePtrListNode**)pnodeValRef_1; pnodeValRef != pnodeValRef_2; pnodeValRef = pnode)
         {
             if (*(int*)((nint)pnodeValRef_1 + 8) == *(int*)((nint)pnodeValRef + 8))
             {
                 // The node is unlinked before it is freed. The predecessor stays the same, so a
                 // run of equal entries collapses to one.
-                pnode = unchecked((std.fl*)(*(int*)pnodeValRef));
+                pnode = unchecked((std.RangePtrListNode*)(*(int*)pnodeValRef));
                 *(int*)pnodeValRef_1 = unchecked((int)pnode);
                 *(int*)((nint)pnode + 4) = (int)pnodeValRef_1;
                 DeallocateArray(pnodeValRef, 1, 12);
@@ -871,7 +872,7 @@ partial class Module1
             else
             {
                 pnodeValRef_1 = pnodeValRef;
-                pnode = unchecked((std.fl*)(*(int*)pnodeValRef));
+                pnode = unchecked((std.RangePtrListNode*)(*(int*)pnodeValRef));
             }
         }
     }

@@ -164,9 +164,9 @@ partial class Module1
     /// Buys a 12-byte list node linked to next and prev; with next 0 it is a head linked to
     /// itself.
     /// </summary>
-    internal static unsafe std.fl* alw(std.ea* self, int next, int prev)
+    internal static unsafe std.RangePtrListNode* BuyNode(std.RangePtrListVal* self, int next, int prev)
     {
-        std.fl* node = (std.fl*)AllocateArray(1, 12, true);
+        std.RangePtrListNode* node = (std.RangePtrListNode*)AllocateArray(1, 12, true);
         if (next == 0)
         {
             next = (int)node;
@@ -179,13 +179,13 @@ partial class Module1
     }
 
     /// <summary>Frees every node but the head, which is linked to itself; the size becomes 0.</summary>
-    internal static unsafe void amt(std.ec* self)
+    internal static unsafe void ClearNodes(std.RangePtrList* self)
     {
-        std.fl* head = *(std.fl**)self;
-        std.fl* node = *(std.fl**)head;
+        std.RangePtrListNode* head = *(std.RangePtrListNode**)self;
+        std.RangePtrListNode* node = *(std.RangePtrListNode**)head;
         while (node != head)
         {
-            std.fl* next = *(std.fl**)node;
+            std.RangePtrListNode* next = *(std.RangePtrListNode**)node;
             DeallocateArray(node, 1, 12);
             node = next;
         }
@@ -199,10 +199,10 @@ partial class Module1
     /// Stable sort by the stored range pointer, unsigned: equal pointers keep their order. The
     /// nodes are relinked, none is copied.
     /// </summary>
-    internal static unsafe void arc(std.ec* self, std.dq pred)
+    internal static unsafe void Sort(std.RangePtrList* self, std.dq pred)
     {
         int head = *(int*)self;
-        int[] nodes = new int[anj(self)];
+        int[] nodes = new int[Size(self)];
         int node = *(int*)head;
         for (int i = 0; i < nodes.Length; i++, node = *(int*)node)
         {
@@ -225,7 +225,7 @@ partial class Module1
     /// Unlinks [first, last) from right and links it before where. count moves from right's size
     /// to self's when they are two lists.
     /// </summary>
-    internal static unsafe void amk(std.ec* self, std.dp where, std.ec* right, std.dp first, std.dp last, uint count)
+    internal static unsafe void SpliceNodes(std.RangePtrList* self, std.RangePtrListConstIterator where, std.RangePtrList* right, std.RangePtrListConstIterator first, std.RangePtrListConstIterator last, uint count)
     {
         if (self != right)
         {
@@ -251,7 +251,7 @@ partial class Module1
     /// Splices [first, last) of right before where. Nothing moves for an empty range or, within
     /// one list, for where equal to last.
     /// </summary>
-    internal static unsafe void bww(std.ec* self, std.dp where, std.ec* right, std.dp first, std.dp last)
+    internal static unsafe void SpliceRange(std.RangePtrList* self, std.RangePtrListConstIterator where, std.RangePtrList* right, std.RangePtrListConstIterator first, std.RangePtrListConstIterator last)
     {
         int from = *(int*)&first;
         int to = *(int*)&last;
@@ -263,7 +263,7 @@ partial class Module1
                 count++;
             }
 
-            amk(self, where, right, first, last, count);
+            SpliceNodes(self, where, right, first, last, count);
         }
     }
 
@@ -271,60 +271,60 @@ partial class Module1
     /// Splices the node at first of right before where; within one list nothing moves when where
     /// is that node or the one after it.
     /// </summary>
-    internal static unsafe void bwx(std.ec* self, std.dp where, std.ec* right, std.dp first)
+    internal static unsafe void SpliceOne(std.RangePtrList* self, std.RangePtrListConstIterator where, std.RangePtrList* right, std.RangePtrListConstIterator first)
     {
-        std.dp last;
+        std.RangePtrListConstIterator last;
         *(int*)&last = **(int**)&first;
         if (self != right || (*(int*)&where != *(int*)&first && *(int*)&where != *(int*)&last))
         {
-            amk(self, where, right, first, last, 1);
+            SpliceNodes(self, where, right, first, last, 1);
         }
     }
 
     /// <summary>Splices all of right before where, leaving right empty.</summary>
-    internal static unsafe void bwy(std.ec* self, std.dp where, std.ec* right)
+    internal static unsafe void SpliceAll(std.RangePtrList* self, std.RangePtrListConstIterator where, std.RangePtrList* right)
     {
-        if (self != right && !anh(right))
+        if (self != right && !Empty(right))
         {
-            std.dp first;
-            std.dp last;
-            anv(right, &first);
-            anu(right, &last);
-            amk(self, where, right, first, last, anj(right));
+            std.RangePtrListConstIterator first;
+            std.RangePtrListConstIterator last;
+            Begin(right, &first);
+            End(right, &last);
+            SpliceNodes(self, where, right, first, last, Size(right));
         }
     }
 
     /// <summary>Reverse begin: the head.</summary>
-    internal static unsafe std.fo* anp(std.ec* self, std.fo* bRef)
+    internal static unsafe std.RangePtrListReverseIterator* ReverseBeginConst(std.RangePtrList* self, std.RangePtrListReverseIterator* bRef)
     {
         *(int*)bRef = *(int*)self;
         return bRef;
     }
 
     /// <summary>Reverse end: the first node.</summary>
-    internal static unsafe std.fo* anq(std.ec* self, std.fo* bRef)
+    internal static unsafe std.RangePtrListReverseIterator* ReverseEndConst(std.RangePtrList* self, std.RangePtrListReverseIterator* bRef)
     {
         *(int*)bRef = **(int**)self;
         return bRef;
     }
 
     /// <summary>Begin: the first node, the head itself when the list is empty.</summary>
-    internal static unsafe std.dp* anv(std.ec* self, std.dp* retRef)
+    internal static unsafe std.RangePtrListConstIterator* Begin(std.RangePtrList* self, std.RangePtrListConstIterator* retRef)
     {
         *(int*)retRef = **(int**)self;
         return retRef;
     }
 
     /// <summary>Copy assignment: self is cleared, then a node is bought for each of right's values.</summary>
-    internal static unsafe std.ec* any(std.ec* self, std.ec* right)
+    internal static unsafe std.RangePtrList* Assign(std.RangePtrList* self, std.RangePtrList* right)
     {
         if (self != right)
         {
-            amt(self);
+            ClearNodes(self);
             int head = *(int*)self;
             for (int node = **(int**)right; node != *(int*)right; node = *(int*)node)
             {
-                std.fl* copy = alw((std.ea*)self, head, *(int*)(head + 4));
+                std.RangePtrListNode* copy = BuyNode((std.RangePtrListVal*)self, head, *(int*)(head + 4));
                 *(int*)((nint)copy + 8) = *(int*)(node + 8);
                 *(int*)(*(int*)(head + 4)) = (int)copy;
                 *(int*)(head + 4) = (int)copy;
@@ -335,10 +335,10 @@ partial class Module1
         return self;
     }
 
-    internal static unsafe std.ec* anw(std.ec* self, std.ec* right)
+    internal static unsafe std.RangePtrList* CopyConstruct(std.RangePtrList* self, std.RangePtrList* right)
     {
-        any(self);
-        return any(self, right);
+        Construct(self);
+        return Assign(self, right);
     }
 
     /// <summary>The head node of list eh: 28 bytes, linked to itself.</summary>

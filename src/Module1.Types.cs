@@ -96,10 +96,10 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct et { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct fi { }
     // list<EscGridRange*>, its value holders and its node
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ec { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ea { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct eb { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct fl { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct RangePtrList { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct RangePtrListVal { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct RangePtrListStorage { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct RangePtrListNode { }
     // list eh and its node
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct eh { }
     [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct gk { }
@@ -135,12 +135,12 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct SortInfoConstIterator { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct SortInfoIterator { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct dn { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct dp { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct RangePtrListConstIterator { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ds { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct er { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct es { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct SortInfoReverseIterator { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct fo { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct RangePtrListReverseIterator { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct fq { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct hc { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct hn { }

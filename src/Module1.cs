@@ -243,7 +243,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void ReleaseStorage(std.eb* self)
+	internal unsafe static void ReleaseStorage(std.RangePtrListStorage* self)
 	{
 		// A single 12-byte element stays under the 4096-byte threshold, so this takes the plain
 		// delete path.
@@ -251,38 +251,38 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Both words are zeroed before the head returned by alw is stored in the first word.
+	/// Both words are zeroed before the head returned by BuyNode is stored in the first word.
 	/// </summary>
 	internal unsafe static EscGridRangeList* RangeListConstruct(EscGridRangeList* self)
 	{
 		*(int*)self = 0;
 		*(int*)((IntPtr)self + 4) = 0;
-		*(int*)self = (int)Module1.alw((std.ea*)self, 0, 0);
+		*(int*)self = (int)Module1.BuyNode((std.RangePtrListVal*)self, 0, 0);
 		return self;
 	}
 
 	[SpecialName]
 	internal unsafe static EscGridRangeList* RangeListAssign(EscGridRangeList* self, EscGridRangeList* other)
 	{
-		Module1.any((std.ec*)self, (std.ec*)other);
+		Module1.Assign((std.RangePtrList*)self, (std.RangePtrList*)other);
 		return self;
 	}
 
 	internal unsafe static EscGridRangeList* RangeListMoveAssign(EscGridRangeList* self, EscGridRangeList* other)
 	{
-		Module1.bxe((std.ec*)self, (std.ec*)other);
+		Module1.MoveAssign((std.RangePtrList*)self, (std.RangePtrList*)other);
 		return self;
 	}
 
 	internal unsafe static EscGridRangeList* RangeListCopy(EscGridRangeList* self, EscGridRangeList* other)
 	{
-		Module1.anw((std.ec*)self, (std.ec*)other);
+		Module1.CopyConstruct((std.RangePtrList*)self, (std.RangePtrList*)other);
 		return self;
 	}
 
 	internal unsafe static EscGridRangeList* RangeListMove(EscGridRangeList* self, EscGridRangeList* other)
 	{
-		Module1.bxe((std.ec*)self, (std.ec*)other);
+		Module1.MoveAssign((std.RangePtrList*)self, (std.RangePtrList*)other);
 		return self;
 	}
 

@@ -7,7 +7,7 @@ public unsafe class RangeListTests
     private static void Push(EscGridRangeList* list, int value)
     {
         int head = *(int*)list;
-        std.fl* node = Module1.alw((std.ea*)list, head, *(int*)(head + 4));
+        std.RangePtrListNode* node = Module1.BuyNode((std.RangePtrListVal*)list, head, *(int*)(head + 4));
         *(int*)((int)node + 8) = value;
         *(int*)*(int*)(head + 4) = (int)node;
         *(int*)(head + 4) = (int)node;
@@ -30,20 +30,20 @@ public unsafe class RangeListTests
     private static int[] Values(EscGridRangeList* list)
     {
         var values = new List<int>();
-        std.dp it, end;
-        Module1.ano((std.ec*)list, &it);
-        Module1.ann((std.ec*)list, &end);
+        std.RangePtrListConstIterator it, end;
+        Module1.ConstBegin((std.RangePtrList*)list, &it);
+        Module1.ConstEnd((std.RangePtrList*)list, &end);
         for (int node = *(int*)&it; node != *(int*)&end; node = *(int*)node)
         {
             Assert.Equal(node, **(int**)(node + 4));
             values.Add(*(int*)(node + 8));
         }
 
-        Assert.Equal((uint)values.Count, Module1.anj((std.ec*)list));
+        Assert.Equal((uint)values.Count, Module1.Size((std.RangePtrList*)list));
         return values.ToArray();
     }
 
-    private static std.dp At(EscGridRangeList* list, int index)
+    private static std.RangePtrListConstIterator At(EscGridRangeList* list, int index)
     {
         int node = **(int**)list;
         for (; index > 0; index--)
@@ -51,29 +51,29 @@ public unsafe class RangeListTests
             node = *(int*)node;
         }
 
-        return *(std.dp*)&node;
+        return *(std.RangePtrListConstIterator*)&node;
     }
 
     [Fact]
     public void SortIsStableUniqueDropsAdjacentRepeatsAndReverseTurnsTheList()
     {
         EscGridRangeList* list = List(3, 1, 1, 3, 2);
-        std.dp one = At(list, 1);
+        std.RangePtrListConstIterator one = At(list, 1);
         int firstOne = *(int*)&one;
-        Module1.amn((std.ec*)list);
+        Module1.Sort((std.RangePtrList*)list);
         Assert.Equal(new[] { 1, 1, 2, 3, 3 }, Values(list));
         Assert.Equal(firstOne, **(int**)list);
-        Module1.amp((std.ec*)list);
+        Module1.Unique((std.RangePtrList*)list);
         Assert.Equal(new[] { 1, 2, 3 }, Values(list));
-        Module1.amm((std.ec*)list);
+        Module1.Reverse((std.RangePtrList*)list);
         Assert.Equal(new[] { 3, 2, 1 }, Values(list));
-        std.fo rbegin, rend;
-        Module1.anl((std.ec*)list, &rbegin);
-        Module1.anm((std.ec*)list, &rend);
+        std.RangePtrListReverseIterator rbegin, rend;
+        Module1.ReverseBegin((std.RangePtrList*)list, &rbegin);
+        Module1.ReverseEnd((std.RangePtrList*)list, &rend);
         Assert.Equal(*(int*)list, *(int*)&rbegin);
         Assert.Equal(3, *(int*)(*(int*)&rend + 8));
-        Module1.ami((std.ec*)list);
-        Assert.True(Module1.anh((std.ec*)list));
+        Module1.Clear((std.RangePtrList*)list);
+        Assert.True(Module1.Empty((std.RangePtrList*)list));
         Assert.Empty(Values(list));
     }
 
@@ -82,17 +82,17 @@ public unsafe class RangeListTests
     {
         EscGridRangeList* a = List(1, 2, 3);
         EscGridRangeList* b = List(10, 20, 30, 40);
-        Module1.amr((std.ec*)a, At(a, 1), (std.ec*)b, At(b, 1), At(b, 3));
+        Module1.Splice((std.RangePtrList*)a, At(a, 1), (std.RangePtrList*)b, At(b, 1), At(b, 3));
         Assert.Equal(new[] { 1, 20, 30, 2, 3 }, Values(a));
         Assert.Equal(new[] { 10, 40 }, Values(b));
-        Module1.amr((std.ec*)a, At(a, 0), (std.ec*)b, At(b, 1));
+        Module1.Splice((std.RangePtrList*)a, At(a, 0), (std.RangePtrList*)b, At(b, 1));
         Assert.Equal(new[] { 40, 1, 20, 30, 2, 3 }, Values(a));
         Assert.Equal(new[] { 10 }, Values(b));
-        Module1.amr((std.ec*)a, At(a, 5), (std.ec*)a, At(a, 0), At(a, 2));
+        Module1.Splice((std.RangePtrList*)a, At(a, 5), (std.RangePtrList*)a, At(a, 0), At(a, 2));
         Assert.Equal(new[] { 20, 30, 2, 40, 1, 3 }, Values(a));
-        Module1.amr((std.ec*)a, At(a, 1), (std.ec*)a, At(a, 1));
+        Module1.Splice((std.RangePtrList*)a, At(a, 1), (std.RangePtrList*)a, At(a, 1));
         Assert.Equal(new[] { 20, 30, 2, 40, 1, 3 }, Values(a));
-        Module1.amr((std.ec*)b, At(b, 1), (std.ec*)a);
+        Module1.Splice((std.RangePtrList*)b, At(b, 1), (std.RangePtrList*)a);
         Assert.Equal(new[] { 10, 20, 30, 2, 40, 1, 3 }, Values(b));
         Assert.Empty(Values(a));
     }
@@ -116,10 +116,10 @@ public unsafe class RangeListTests
         Assert.Empty(Values(copy));
         Module1.RangeListMove(copy, moved);
         Assert.Equal(new[] { 1, 2 }, Values(copy));
-        Module1.ams((std.ec*)copy, (std.ec*)a);
-        Module1.ams((std.ec*)a, (std.ec*)assigned);
+        Module1.Swap((std.RangePtrList*)copy, (std.RangePtrList*)a);
+        Module1.Swap((std.RangePtrList*)a, (std.RangePtrList*)assigned);
         Assert.Equal(new[] { 1, 2 }, Values(a));
-        Module1.ami((std.ec*)a);
-        Module1.ReleaseStorage((std.eb*)a);
+        Module1.Clear((std.RangePtrList*)a);
+        Module1.ReleaseStorage((std.RangePtrListStorage*)a);
     }
 }
