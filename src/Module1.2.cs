@@ -285,7 +285,7 @@ partial class Module1
         return self;
     }
 
-    internal static unsafe void alo(std.fj.reference* self)
+    internal static unsafe void Destroy(std.bitset.reference* self)
     {
     }
 
@@ -596,57 +596,57 @@ partial class Module1
         return self;
     }
 
-    internal static unsafe std.cw* aob(std.em* self, std.cw* retRef)
+    internal static unsafe std.cw* TreeIteratorBegin(std.em* self, std.cw* retRef)
     {
         *(int*)retRef = *(int*)self;
         return retRef;
     }
 
-    internal static unsafe void aod(std.fy* pnode)
+    internal static unsafe void FreeHeldNode(std.fy* pnode)
     {
         DeallocateArray((void*)(*(int*)pnode), 1, 28);
     }
 
-    internal static unsafe void aoe(std.gd* pnode)
+    internal static unsafe void FreeHeldNode(std.gd* pnode)
     {
         DeallocateArray((void*)(*(int*)pnode), 1, 24);
     }
 
-    internal static unsafe void aoi(std.gg* pnode)
+    internal static unsafe void FreeHeldNode(std.gg* pnode)
     {
         DeallocateArray((void*)(*(int*)pnode), 1, 28);
     }
 
-    internal static unsafe void aok(std.gk* pnode)
+    internal static unsafe void FreeHeldNode(std.gk* pnode)
     {
         DeallocateArray((void*)(*(int*)pnode), 1, 28);
     }
 
-    internal static unsafe void aom(std.gn* pnode)
+    internal static unsafe void FreeHeldNode(std.gn* pnode)
     {
         DeallocateArray((void*)(*(int*)pnode), 1, 248);
     }
 
-    internal static unsafe std.di* aoo(std.du* self, std.di* retRef)
+    internal static unsafe std.di* TreeIteratorBegin(std.StyleMap* self, std.di* retRef)
     {
         *(int*)retRef = *(int*)self;
         return retRef;
     }
 
-    internal static unsafe std.du* aoq(std.du* self, std.du* right)
+    internal static unsafe std.StyleMap* Assign(std.StyleMap* self, std.StyleMap* right)
     {
         if (self != right)
         {
-            // The self check keeps apf from running on the source before arr copies from it.
-            apf(self);
-            std.du._Copy_tag tag = default;
-            arr(self, right, tag);
+            // The self check keeps Clear from running on the source before Copy copies from it.
+            Clear(self);
+            std.StyleMap._Copy_tag tag = default;
+            Copy(self, right, tag);
         }
 
         return self;
     }
 
-    internal static unsafe void aor(std.fi* self)
+    internal static unsafe void Tidy(std.CStringVector* self)
     {
         // A null first pointer means no buffer exists and nothing is done. Each 4-byte item is
         // destroyed, then the buffer is freed with its capacity in items: 40 bytes between first
@@ -672,7 +672,7 @@ partial class Module1
     /// <summary>
     /// Destroys the items but keeps the buffer: last is reset to first and capacity is unchanged.
     /// </summary>
-    internal static unsafe void aot(std.fi* self)
+    internal static unsafe void Clear(std.CStringVector* self)
     {
         ATL.CStringW* end = *(ATL.CStringW**)((nint)self + 4);
         ATL.CStringW* item = *(ATL.CStringW**)self;
@@ -689,13 +689,13 @@ partial class Module1
         *(int*)((nint)self + 4) = *(int*)self;
     }
 
-    internal static unsafe std.db* aox(std.en* self, std.db* retRef)
+    internal static unsafe std.db* TreeIteratorBegin(std.en* self, std.db* retRef)
     {
         *(int*)retRef = *(int*)self;
         return retRef;
     }
 
-    internal static unsafe void aoz(std.gd* self, std.fv* pnode)
+    internal static unsafe void FreeNode(std.gd* self, std.fv* pnode)
     {
         DeallocateArray(pnode, 1, 24);
     }
@@ -705,7 +705,7 @@ partial class Module1
     /// offset 0, so recursion depth follows only one side. A node whose byte at 13 is nonzero is
     /// the sentinel and ends the walk. Nodes are 24 bytes.
     /// </summary>
-    internal static unsafe void api(std.em* self, std.gr* rootnode)
+    internal static unsafe void EraseSubtree(std.em* self, std.gr* rootnode)
     {
         std.gr* pnodeValRef = rootnode;
         std.gr* pnode;
@@ -713,7 +713,7 @@ partial class Module1
         {
             do
             {
-                api(self, *(std.gr**)((nint)pnodeValRef + 8));
+                EraseSubtree(self, *(std.gr**)((nint)pnodeValRef + 8));
                 // The next node is read before this one is freed. Reading it after the free would touch
                 // released memory.
                 pnode = unchecked((std.gr*)(*(int*)pnodeValRef));
@@ -725,7 +725,7 @@ partial class Module1
         }
     }
 
-    internal static unsafe void apn(std.en* self, std.gv* rootnode)
+    internal static unsafe void EraseSubtree(std.en* self, std.gv* rootnode)
     {
         std.gv* pnodeValRef = rootnode;
         std.gv* pnode;
@@ -733,7 +733,7 @@ partial class Module1
         {
             do
             {
-                apn(self, *(std.gv**)((nint)pnodeValRef + 8));
+                EraseSubtree(self, *(std.gv**)((nint)pnodeValRef + 8));
                 pnode = unchecked((std.gv*)(*(int*)pnodeValRef));
                 DeallocateArray(rootnode, 1, 28);
                 pnodeValRef = pnode;
@@ -743,7 +743,7 @@ partial class Module1
         }
     }
 
-    internal static unsafe void apr(std.ew* self, std.gf* rootnode)
+    internal static unsafe void EraseSubtree(std.ew* self, std.gf* rootnode)
     {
         std.gf* pnodeValRef = rootnode;
         std.gf* pnode;
@@ -751,10 +751,10 @@ partial class Module1
         {
             do
             {
-                apr(self, *(std.gf**)((nint)pnodeValRef + 8));
+                EraseSubtree(self, *(std.gf**)((nint)pnodeValRef + 8));
                 pnode = unchecked((std.gf*)(*(int*)pnodeValRef));
                 // The value at offset 16 is destroyed before its 28-byte node is freed.
-                atl((std.ev*)((nint)rootnode + 16), 0);
+                DestroyValue((std.ev*)((nint)rootnode + 16), 0);
                 DeallocateArray(rootnode, 1, 28);
                 pnodeValRef = pnode;
                 rootnode = pnode;
@@ -763,7 +763,7 @@ partial class Module1
         }
     }
 
-    internal static unsafe void apu(std.dv* self, std.gi* rootnode)
+    internal static unsafe void EraseSubtree(std.dv* self, std.gi* rootnode)
     {
         std.gi* pnodeValRef = rootnode;
         std.gi* pnode;
@@ -771,10 +771,10 @@ partial class Module1
         {
             do
             {
-                apu(self, *(std.gi**)((nint)pnodeValRef + 8));
+                EraseSubtree(self, *(std.gi**)((nint)pnodeValRef + 8));
                 pnode = unchecked((std.gi*)(*(int*)pnodeValRef));
                 // The value at offset 16 is destroyed before its 28-byte node is freed.
-                atm((std.ez*)((nint)rootnode + 16), 0);
+                DestroyValue((std.ez*)((nint)rootnode + 16), 0);
                 DeallocateArray(rootnode, 1, 28);
                 pnodeValRef = pnode;
                 rootnode = pnode;
@@ -783,16 +783,16 @@ partial class Module1
         }
     }
 
-    internal static unsafe void apx(std.du* self, std.gx* rootnode)
+    internal static unsafe void EraseSubtree(std.StyleMap* self, std.StyleMapNode* rootnode)
     {
-        std.gx* pnodeValRef = rootnode;
-        std.gx* pnode;
+        std.StyleMapNode* pnodeValRef = rootnode;
+        std.StyleMapNode* pnode;
         if (*(sbyte*)((nint)rootnode + 13) == 0)
         {
             do
             {
-                apx(self, *(std.gx**)((nint)pnodeValRef + 8));
-                pnode = unchecked((std.gx*)(*(int*)pnodeValRef));
+                EraseSubtree(self, *(std.StyleMapNode**)((nint)pnodeValRef + 8));
+                pnode = unchecked((std.StyleMapNode*)(*(int*)pnodeValRef));
                 // The EscGridStyle at offset 24 is destroyed before its 248-byte node is freed.
                 bgw((EscGridStyle*)((nint)rootnode + 24));
                 DeallocateArray(rootnode, 1, 248);
@@ -803,7 +803,7 @@ partial class Module1
         }
     }
 
-    internal static unsafe void aqj(std.eq* self, std.fv* rootnode)
+    internal static unsafe void EraseSubtree(std.eq* self, std.fv* rootnode)
     {
         std.fv* pnodeValRef = rootnode;
         std.fv* pnode;
@@ -811,7 +811,7 @@ partial class Module1
         {
             do
             {
-                aqj(self, *(std.fv**)((nint)pnodeValRef + 8));
+                EraseSubtree(self, *(std.fv**)((nint)pnodeValRef + 8));
                 pnode = unchecked((std.fv*)(*(int*)pnodeValRef));
                 DeallocateArray(rootnode, 1, 24);
                 pnodeValRef = pnode;
@@ -826,7 +826,7 @@ partial class Module1
     /// item at offset 32. It returns the end of the destination. Because the copy runs forward,
     /// dest must not start inside (first, last).
     /// </summary>
-    internal static unsafe EscGridCoveredCell* aqs(EscGridCoveredCell* first, EscGridCoveredCell* last, EscGridCoveredCell* dest)
+    internal static unsafe EscGridCoveredCell* CopyCoveredCells(EscGridCoveredCell* first, EscGridCoveredCell* last, EscGridCoveredCell* dest)
     {
         EscGridCoveredCell* pmyValOldRef = dest;
         EscGridCoveredCell* pmy = first;
@@ -992,24 +992,24 @@ partial class Module1
         return CopyElements(first, last, dest);
     }
 
-    internal static unsafe void atn(std.gs* pnode)
+    internal static unsafe void FreeHeldNode(std.gs* pnode)
     {
         DeallocateArray((void*)(*(int*)pnode), 1, 24);
     }
 
-    internal static unsafe void aun(std.ew* self, std.gf* newnode)
+    internal static unsafe void DestroyNode(std.ew* self, std.gf* newnode)
     {
-        atl((std.ev*)((nint)newnode + 16), 0);
+        DestroyValue((std.ev*)((nint)newnode + 16), 0);
         DeallocateArray(newnode, 1, 28);
     }
 
-    internal static unsafe void aup(std.dv* self, std.gi* newnode)
+    internal static unsafe void DestroyNode(std.dv* self, std.gi* newnode)
     {
-        atm((std.ez*)((nint)newnode + 16), 0);
+        DestroyValue((std.ez*)((nint)newnode + 16), 0);
         DeallocateArray(newnode, 1, 28);
     }
 
-    internal static unsafe void aur(std.du* self, std.gx* newnode)
+    internal static unsafe void DestroyNode(std.StyleMap* self, std.StyleMapNode* newnode)
     {
         bgw((EscGridStyle*)((nint)newnode + 24));
         DeallocateArray(newnode, 1, 248);

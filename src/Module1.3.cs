@@ -689,13 +689,13 @@ internal unsafe partial class Module1
     /// Begin and End read the container's first and second 4-byte words as the iterator, which
     /// relies on a layout with 4-byte pointers.
     /// </summary>
-    internal static std.hw* StdIterator_End(std.fi* container, std.hw* result)
+    internal static std.CStringVectorIterator* StdIterator_End(std.CStringVector* container, std.CStringVectorIterator* result)
     {
         *(int*)result = *(int*)((byte*)container + 4);
         return result;
     }
 
-    internal static std.hw* StdIterator_Begin(std.fi* container, std.hw* result)
+    internal static std.CStringVectorIterator* StdIterator_Begin(std.CStringVector* container, std.CStringVectorIterator* result)
     {
         *(int*)result = *(int*)container;
         return result;
@@ -832,21 +832,21 @@ internal unsafe partial class Module1
     internal static BeldeNixStyle* Style_SetFirstOption(BeldeNixStyle* style, int value)
     {
         *(int*)((byte*)style + 32) = value;
-        aou((std.fj*)((byte*)style + 28), 0u, true);
+        SetBit((std.bitset*)((byte*)style + 28), 0u, true);
         return style;
     }
 
     internal static BeldeNixStyle* Style_SetSecondOption(BeldeNixStyle* style, int value)
     {
         *(int*)((byte*)style + 36) = value;
-        aou((std.fj*)((byte*)style + 28), 1u, true);
+        SetBit((std.bitset*)((byte*)style + 28), 1u, true);
         return style;
     }
 
     internal static BeldeNixStyle* Style_SetBackColor(BeldeNixStyle* style, uint rgbColor)
     {
         *(uint*)((byte*)style + 40) = rgbColor;
-        aou((std.fj*)((byte*)style + 28), 2u, true);
+        SetBit((std.bitset*)((byte*)style + 28), 2u, true);
         return style;
     }
 
@@ -857,14 +857,14 @@ internal unsafe partial class Module1
     internal static BeldeNixStyle* Style_SetBackColor(BeldeNixStyle* style, BeldeNixBrush* lb)
     {
         *(int*)((byte*)style + 40) = *(int*)((byte*)lb + 4);
-        aou((std.fj*)((byte*)style + 28), 2u, true);
+        SetBit((std.bitset*)((byte*)style + 28), 2u, true);
         return style;
     }
 
     internal static BeldeNixStyle* Style_SetTextColor(BeldeNixStyle* style, uint rgbColor)
     {
         *(uint*)((byte*)style + 44) = rgbColor;
-        aou((std.fj*)((byte*)style + 28), 3u, true);
+        SetBit((std.bitset*)((byte*)style + 28), 3u, true);
         return style;
     }
 
@@ -874,7 +874,7 @@ internal unsafe partial class Module1
     internal static BeldeNixStyle* Style_SetTextFont(BeldeNixStyle* style, BeldeNixFont* font, EGModifyType mt)
     {
         *(double*)((byte*)style + 64) = *(double*)((byte*)font + 8);
-        aou((std.fj*)((byte*)style + 28), 4u, true);
+        SetBit((std.bitset*)((byte*)style + 28), 4u, true);
         return style;
     }
 
@@ -923,21 +923,21 @@ internal unsafe partial class Module1
                     break;
             }
         }
-        aou((std.fj*)((byte*)style + 28), 8u, true);
+        SetBit((std.bitset*)((byte*)style + 28), 8u, true);
         return style;
     }
 
     internal static BeldeNixStyle* Style_SetAlignment(BeldeNixStyle* style, uint dwAlign)
     {
         *(uint*)((byte*)style + 188) = dwAlign;
-        aou((std.fj*)((byte*)style + 28), 9u, true);
+        SetBit((std.bitset*)((byte*)style + 28), 9u, true);
         return style;
     }
 
     internal static BeldeNixStyle* Style_SetVertAlignment(BeldeNixStyle* style, uint dwAlign)
     {
         *(uint*)((byte*)style + 192) = dwAlign;
-        aou((std.fj*)((byte*)style + 28), 10u, true);
+        SetBit((std.bitset*)((byte*)style + 28), 10u, true);
         return style;
     }
 
@@ -949,34 +949,34 @@ internal unsafe partial class Module1
     internal static BeldeNixStyle* Style_SetControlType(BeldeNixStyle* style, ushort nID, int nValue)
     {
         *(int*)((byte*)style + 196) = nValue;
-        aou((std.fj*)((byte*)style + 28), 11u, true);
+        SetBit((std.bitset*)((byte*)style + 28), 11u, true);
         return style;
     }
 
     internal static BeldeNixStyle* Style_SetHotSpotStyle(BeldeNixStyle* style, int value)
     {
         *(int*)((byte*)style + 200) = value;
-        aou((std.fj*)((byte*)style + 28), 12u, true);
+        SetBit((std.bitset*)((byte*)style + 28), 12u, true);
         return style;
     }
 
     internal static BeldeNixStyle* Style_SetZeroBaseDropdownListStyle(BeldeNixStyle* style, int value)
     {
         *(int*)((byte*)style + 204) = value;
-        aou((std.fj*)((byte*)style + 28), 13u, true);
+        SetBit((std.bitset*)((byte*)style + 28), 13u, true);
         return style;
     }
 
     internal static BeldeNixStyle* Style_SetListBoxMultiSelect(BeldeNixStyle* style, int value)
     {
         *(int*)((byte*)style + 208) = value;
-        aou((std.fj*)((byte*)style + 28), 14u, true);
+        SetBit((std.bitset*)((byte*)style + 28), 14u, true);
         return style;
     }
 
     /// <summary>
     /// Reads the option word directly, so bit 15 here must stay the same bit that Style_SetPtr sets
-    /// through aou. For example, a word of 0x8000 returns 1.
+    /// through SetBit. For example, a word of 0x8000 returns 1.
     /// </summary>
     internal static int Style_HasPtr(BeldeNixStyle* style)
     {
@@ -995,14 +995,14 @@ internal unsafe partial class Module1
     internal static BeldeNixStyle* Style_SetPtr(BeldeNixStyle* style, void* pv)
     {
         *(void**)((byte*)style + 212) = pv;
-        aou((std.fj*)((byte*)style + 28), 15u, true);
+        SetBit((std.bitset*)((byte*)style + 28), 15u, true);
         return style;
     }
 
     internal static BeldeNixStyle* Style_SetValType(BeldeNixStyle* style, int value)
     {
         *(int*)((byte*)style + 216) = value;
-        aou((std.fj*)((byte*)style + 28), 16u, true);
+        SetBit((std.bitset*)((byte*)style + 28), 16u, true);
         return style;
     }
 
@@ -1027,7 +1027,7 @@ internal unsafe partial class Module1
     {
         CStringAssign((ATL.CStringW*)((byte*)style + 20), s);
         CStringAssign((ATL.CStringW*)((byte*)style + 24), s);
-        aou((std.fj*)((byte*)style + 28), 5u, true);
+        SetBit((std.bitset*)((byte*)style + 28), 5u, true);
         return style;
     }
 

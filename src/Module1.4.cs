@@ -342,7 +342,7 @@ partial class Module1
     }
 
     /// <summary>The head node of list eh: 28 bytes, linked to itself.</summary>
-    internal static unsafe std.gk* aql(std.gk* self)
+    internal static unsafe std.gk* BuyHeadNode(std.gk* self)
     {
         std.gk* head = (std.gk*)AllocateArray(1, 28, true);
         *(int*)head = (int)head;
@@ -354,7 +354,7 @@ partial class Module1
     /// The head node of map eg: 248 bytes, left, parent and right linked to itself, black (1) and
     /// nil.
     /// </summary>
-    internal static unsafe std.gn* aqm(std.gn* self)
+    internal static unsafe std.gn* BuyHeadNode(std.gn* self)
     {
         std.gn* head = (std.gn*)AllocateArray(1, 248, true);
         *(int*)head = (int)head;
@@ -365,11 +365,11 @@ partial class Module1
         return head;
     }
 
-    /// <summary>Erases every node of map du; the head is left linked to itself.</summary>
-    internal static unsafe void apf(std.du* self)
+    /// <summary>Erases every node of the style map; the head is left linked to itself.</summary>
+    internal static unsafe void Clear(std.StyleMap* self)
     {
         int head = *(int*)self;
-        apx(self, *(std.gx**)(head + 4));
+        EraseSubtree(self, *(std.StyleMapNode**)(head + 4));
         *(int*)head = head;
         *(int*)(head + 4) = head;
         *(int*)(head + 8) = head;
@@ -380,7 +380,7 @@ partial class Module1
     /// Copies right's nodes into the empty map self, keeping the tree's shape and colours, and
     /// points the head at the new root and its leftmost and rightmost nodes.
     /// </summary>
-    internal static unsafe void arr(std.du* self, std.du* right, std.du._Copy_tag tag)
+    internal static unsafe void Copy(std.StyleMap* self, std.StyleMap* right, std.StyleMap._Copy_tag tag)
     {
         int head = *(int*)self;
         int root = CopyStyleNodes(head, *(int*)(*(int*)right + 4), head);
@@ -429,19 +429,19 @@ partial class Module1
     /// Destroys the 12-byte value of a map ew node: its 8-byte cell key, then the string at 8,
     /// which is released.
     /// </summary>
-    internal static unsafe void atl(std.ev* self, uint flags)
+    internal static unsafe void DestroyValue(std.ev* self, uint flags)
     {
         CStringDestroy((ATL.CStringW*)((nint)self + 8));
     }
 
-    /// <summary>Destroys the 12-byte value of a map dv node, as atl does.</summary>
-    internal static unsafe void atm(std.ez* self, uint flags)
+    /// <summary>Destroys the 12-byte value of a map dv node, as it does for a map ew node.</summary>
+    internal static unsafe void DestroyValue(std.ez* self, uint flags)
     {
         CStringDestroy((ATL.CStringW*)((nint)self + 8));
     }
 
     /// <summary>Sets (value true) or clears bit pos of the 32-bit option word.</summary>
-    internal static unsafe std.fj* aou(std.fj* self, uint pos, bool value)
+    internal static unsafe std.bitset* SetBit(std.bitset* self, uint pos, bool value)
     {
         if (value)
         {

@@ -90,11 +90,11 @@ internal enum EGDrawingTechnique { }
 // byte 12, nil byte 13 and its value from 16.
 namespace std
 {
-    // vector<EscSortInfo> and its value holder; vector et, vector of CString fi
+    // vector<EscSortInfo> and its value holder; vector et, vector of CString
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct SortInfoVector { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct SortInfoVectorVal { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct et { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct fi { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct CStringVector { }
     // list<EscGridRange*>, its value holders and its node
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct RangePtrList { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct RangePtrListVal { }
@@ -104,8 +104,8 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct eh { }
     [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct gk { }
     // maps and their nodes
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct du { internal struct _Copy_tag { } }
-    [StructLayout(LayoutKind.Sequential, Size = 248)] internal struct gx { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StyleMap { internal struct _Copy_tag { } }
+    [StructLayout(LayoutKind.Sequential, Size = 248)] internal struct StyleMapNode { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct eg { }
     [StructLayout(LayoutKind.Sequential, Size = 248)] internal struct gn { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ew { }
@@ -121,7 +121,7 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct eq { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct fv { }
     // bitset<32>
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct fj { internal struct reference { } }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct bitset { internal struct reference { } }
     // node holders, iterators and wrappers: one word
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct gd { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct gs { }
@@ -147,7 +147,7 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ho { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct hp { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct hq { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct hw { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CStringVectorIterator { }
     // allocators, predicates and tags
     internal struct fc { }
     internal struct fd { }

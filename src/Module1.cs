@@ -995,7 +995,7 @@ internal partial class Module1
 	{
 		*(int*)self = 0;
 		*(int*)((IntPtr)self + 4) = 0;
-		*(int*)self = (int)Module1.aql((std.gk*)self);
+		*(int*)self = (int)Module1.BuyHeadNode((std.gk*)self);
 		return self;
 	}
 
@@ -1003,7 +1003,7 @@ internal partial class Module1
 	{
 		*(int*)self = 0;
 		*(int*)((IntPtr)self + 4) = 0;
-		*(int*)self = (int)Module1.aqm((std.gn*)self);
+		*(int*)self = (int)Module1.BuyHeadNode((std.gn*)self);
 		return self;
 	}
 

@@ -39,7 +39,7 @@ public unsafe class RangeTests
 
         Assert.Equal(1, Module1.CoveredCellIsAt(cells, 1, 6));
         Assert.Equal(0, Module1.CoveredCellIsAt(cells, 2, 6));
-        Assert.True(Module1.aqs(cells, cells + 2, cells + 2) == cells + 4);
+        Assert.True(Module1.CopyCoveredCells(cells, cells + 2, cells + 2) == cells + 4);
         Module1.CoveredCellAssign(cells + 2, cells + 1);
         Assert.Equal(1, Module1.CoveredCellIsAt(cells + 3, 2, 6));
         Assert.Equal(1, Module1.CoveredCellIsAt(cells + 2, 2, 6));

@@ -56,7 +56,7 @@ public unsafe class StyleTests
         Assert.Equal(9.5, *(double*)((byte*)&styled + 64));
         Assert.Equal(1, Module1.Style_HasPtr(&styled));
         Assert.True(Module1.Style_GetPtr(&styled) == (void*)0x40);
-        Module1.aou((std.fj*)((byte*)&styled + 28), 15, false);
+        Module1.SetBit((std.bitset*)((byte*)&styled + 28), 15, false);
         Assert.Equal(0, Module1.Style_HasPtr(&styled));
         SetText(&styled, "7");
         Assert.Equal(1u << 2 | 1u << 4 | 1u << 5, Options(&styled));

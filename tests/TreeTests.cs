@@ -47,7 +47,7 @@ public unsafe class TreeTests
         *(int*)(head + 4) = root;
         *(int*)(head + 8) = right;
         *(int*)((int)&source + 4) = 3;
-        Module1.aoq((std.du*)&copy, (std.du*)&source);
+        Module1.Assign((std.StyleMap*)&copy, (std.StyleMap*)&source);
         int copyHead = *(int*)&copy;
         int copyRoot = *(int*)(copyHead + 4);
         Assert.Equal(3, *(int*)((int)&copy + 4));
@@ -61,13 +61,13 @@ public unsafe class TreeTests
         Assert.Equal("one", Text(*(int*)copyRoot, 44));
         Assert.Equal("three", Text(*(int*)(copyRoot + 8), 48));
         Assert.NotEqual(*(int*)(root + 44), *(int*)(copyRoot + 44));
-        Module1.aoq((std.du*)&source, (std.du*)&source);
+        Module1.Assign((std.StyleMap*)&source, (std.StyleMap*)&source);
         Assert.Equal("two", Text(root, 44));
-        Module1.apf((std.du*)&source);
+        Module1.Clear((std.StyleMap*)&source);
         Assert.Equal(0, *(int*)((int)&source + 4));
         Assert.Equal(head, *(int*)(head + 4));
         Assert.Equal("two", Text(copyRoot, 48));
-        Module1.aoq((std.du*)&copy, (std.du*)&source);
+        Module1.Assign((std.StyleMap*)&copy, (std.StyleMap*)&source);
         Assert.Equal(copyHead, *(int*)(copyHead + 4));
         Assert.Equal(copyHead, *(int*)copyHead);
     }
