@@ -18,9 +18,9 @@ internal static unsafe class Program
         *(int*)(window + 792) = 1;
         Module1.SetHighlight((EscGridBase*)grid, 1, 0x0000D7FF);
         Module1.SetCurrentCell((EscGridBase*)grid, 3, 2);
-        Module1.WndCreate((CWnd*)window, Module1.avx((EscGridBaseWnd*)window), form, form.ClientRectangle);
+        Module1.WndCreate((CWnd*)window, Module1.BaseWnd_GetMessageMap((EscGridBaseWnd*)window), form, form.ClientRectangle);
         Control.FromHandle((IntPtr)(*(int*)(window + 32))).Dock = DockStyle.Fill;
-        DataGridView view = Module1.art((Microsoft.VisualC.MFC.CWinFormsControl*)(window + 144));
+        DataGridView view = Module1.GetControl((Microsoft.VisualC.MFC.CWinFormsControl*)(window + 144));
         view.ColumnCount = 4;
         view.RowCount = 30;
         for (int row = 0; row < view.RowCount; row++)

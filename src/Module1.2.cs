@@ -794,7 +794,7 @@ partial class Module1
                 EraseSubtree(self, *(std.StyleMapNode**)((nint)pnodeValRef + 8));
                 pnode = unchecked((std.StyleMapNode*)(*(int*)pnodeValRef));
                 // The EscGridStyle at offset 24 is destroyed before its 248-byte node is freed.
-                bgw((EscGridStyle*)((nint)rootnode + 24));
+                StyleDestroy((EscGridStyle*)((nint)rootnode + 24));
                 DeallocateArray(rootnode, 1, 248);
                 pnodeValRef = pnode;
                 rootnode = pnode;
@@ -881,7 +881,7 @@ partial class Module1
     {
     }
 
-    internal static unsafe System.Windows.Forms.DataGridView art(Microsoft.VisualC.MFC.CWinFormsControl* self)
+    internal static unsafe System.Windows.Forms.DataGridView GetControl(Microsoft.VisualC.MFC.CWinFormsControl* self)
     {
         // The control site sits at offset 116. A null site gives null, and so does a hosted
         // control that is not a DataGridView.
@@ -1011,11 +1011,11 @@ partial class Module1
 
     internal static unsafe void DestroyNode(std.StyleMap* self, std.StyleMapNode* newnode)
     {
-        bgw((EscGridStyle*)((nint)newnode + 24));
+        StyleDestroy((EscGridStyle*)((nint)newnode + 24));
         DeallocateArray(newnode, 1, 248);
     }
 
-    internal static unsafe int avm(CWnd* self, tagCREATESTRUCTW* createStruct)
+    internal static unsafe int BaseWnd_OnCreate(CWnd* self, tagCREATESTRUCTW* createStruct)
     {
         // The hosted DataGridView is created in the control at offset 144, and the handlers with a
         // body are subscribed through the delegate proxy whose map sits at offset 784.
@@ -1023,14 +1023,14 @@ partial class Module1
         CreateManagedControl(hosted, self);
         ProxyHandleInit((gcroot_delegate_proxy_type*)((nint)self + 788));
         EscGridBaseWnd.delegate_proxy_type proxy = BaseWnd_GetDelegateProxy((msclr.delegate_map.@internal.delegate_proxy_factory*)((nint)self + 784), (EscGridBaseWnd*)self);
-        DataGridView grid = art(hosted);
+        DataGridView grid = GetControl(hosted);
         grid.CellFormatting += proxy.CellFormatting;
         grid.ColumnAdded += proxy.ColumnAdded;
         grid.RowPrePaint += proxy.RowPrePaint;
         return WndDefault(self);
     }
 
-    internal static unsafe void avq(Microsoft.VisualC.MFC.CControlCreationInfoEx* self)
+    internal static unsafe void ControlCreationInfoDestroy(Microsoft.VisualC.MFC.CControlCreationInfoEx* self)
     {
         // The handle is freed and its slot zeroed. Calling this again casts a zero value to
         // GCHandle, which throws InvalidOperationException.
@@ -1040,22 +1040,22 @@ partial class Module1
         *handleSlot = 0;
     }
 
-    internal static unsafe CRuntimeClass* avr()
+    internal static unsafe CRuntimeClass* BaseWnd_GetRuntimeClass()
     {
-        return brx();
+        return BaseWnd_GetThisClass();
     }
 
-    internal static unsafe void avv(Microsoft.VisualC.MFC.CWinFormsControl* self)
+    internal static unsafe void WinFormsControlDestroy(Microsoft.VisualC.MFC.CWinFormsControl* self)
     {
         WndDestroy((CWnd*)self);
     }
 
-    internal static unsafe AFX_MSGMAP* avx(EscGridBaseWnd* self)
+    internal static unsafe AFX_MSGMAP* BaseWnd_GetMessageMap(EscGridBaseWnd* self)
     {
-        return avy();
+        return BaseWnd_GetThisMessageMap();
     }
 
-    internal static unsafe void avz(EscGridBaseWnd* self, uint type, int cx, int cy)
+    internal static unsafe void BaseWnd_OnSize(EscGridBaseWnd* self, uint type, int cx, int cy)
     {
         WndDefault((CWnd*)self);
         CWnd* pfvalRef = (CWnd*)((nint)self + 144);
@@ -1068,7 +1068,7 @@ partial class Module1
         }
     }
 
-    internal static unsafe int awa(EscGridBaseWnd* self, uint flags, short delta, CPoint point)
+    internal static unsafe int BaseWnd_OnWindowMouseWheel(EscGridBaseWnd* self, uint flags, short delta, CPoint point)
     {
         // Wheel scrolling is forwarded only while the value at offset 792 is nonzero. Otherwise
         // only the base handler runs.
@@ -1130,15 +1130,15 @@ partial class Module1
     {
     }
 
-    internal static unsafe void awi(EscGridBaseWnd* self, object sender, DataGridViewAutoSizeColumnModeEventArgs e)
+    internal static unsafe void BaseWnd_OnAutoSizeColumnModeChanged(EscGridBaseWnd* self, object sender, DataGridViewAutoSizeColumnModeEventArgs e)
     {
     }
 
-    internal static unsafe void awj(EscGridBaseWnd* self, object sender, DataGridViewAutoSizeColumnsModeEventArgs e)
+    internal static unsafe void BaseWnd_OnAutoSizeColumnsModeChanged(EscGridBaseWnd* self, object sender, DataGridViewAutoSizeColumnsModeEventArgs e)
     {
     }
 
-    internal static unsafe void awk(EscGridBaseWnd* self, object sender, DataGridViewAutoSizeModeEventArgs e)
+    internal static unsafe void BaseWnd_OnAutoSizeRowsModeChanged(EscGridBaseWnd* self, object sender, DataGridViewAutoSizeModeEventArgs e)
     {
     }
 
@@ -1154,7 +1154,7 @@ partial class Module1
     {
     }
 
-    internal static unsafe void awo(EscGridBaseWnd* self, object sender, QuestionEventArgs e)
+    internal static unsafe void BaseWnd_OnCancelRowEdit(EscGridBaseWnd* self, object sender, QuestionEventArgs e)
     {
     }
 
@@ -1174,7 +1174,7 @@ partial class Module1
     {
     }
 
-    internal static unsafe void awv(EscGridBaseWnd* self, object sender, DataGridViewCellContextMenuStripNeededEventArgs e)
+    internal static unsafe void BaseWnd_OnCellContextMenuStripNeeded(EscGridBaseWnd* self, object sender, DataGridViewCellContextMenuStripNeededEventArgs e)
     {
     }
 
@@ -1190,17 +1190,17 @@ partial class Module1
     {
     }
 
-    internal static unsafe void axa(EscGridBaseWnd* self, object sender, DataGridViewCellErrorTextNeededEventArgs e)
+    internal static unsafe void BaseWnd_OnCellErrorTextNeeded(EscGridBaseWnd* self, object sender, DataGridViewCellErrorTextNeededEventArgs e)
     {
     }
 
-    internal static unsafe void axb(EscGridBaseWnd* self, object sender, DataGridViewCellFormattingEventArgs e)
+    internal static unsafe void BaseWnd_OnCellFormatting(EscGridBaseWnd* self, object sender, DataGridViewCellFormattingEventArgs e)
     {
         // Row and column are shifted up by one, so the first data cell is (1, 1) and a header
         // index of -1 becomes 0.
         uint row = unchecked((uint)(e.RowIndex + 1));
         uint column = unchecked((uint)(e.ColumnIndex + 1));
-        uint colour = agm(*(int*)((nint)self + 136), row, column);
+        uint colour = GetCellBackColor(*(int*)((nint)self + 136), row, column);
         // The value is read as a COLORREF: low byte red, next green, next blue. The top byte is
         // ignored and alpha is always 255. Example: 0x00FF8040 gives red 0x40, green 0x80, blue
         // 0xFF.

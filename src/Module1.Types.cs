@@ -41,7 +41,7 @@ namespace BeldeNixCS { }
 
         internal void CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
-            Module1.axb(window, sender, e);
+            Module1.BaseWnd_OnCellFormatting(window, sender, e);
         }
 
         internal void ColumnAdded(object sender, DataGridViewColumnEventArgs e)

@@ -25,7 +25,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterAtExitHelper()
 	{
-		Module1._atexit_m((delegate*<void>)(&xs));
+		Module1._atexit_m((delegate*<void>)(&CleanUpAtExit));
 	}
 
 	internal unsafe static void WndDoDataExchange(CWnd* self, CDataExchange* pDX)
@@ -401,7 +401,7 @@ internal partial class Module1
 
 	internal unsafe static void EditControlDestroy(EscGridEditControl* self)
 	{
-		Module1.bcl((EscGridControl*)self);
+		Module1.ControlDestroy((EscGridControl*)self);
 	}
 
 	internal unsafe static EscGridEditControl* EditControlAssign(EscGridEditControl* self, EscGridEditControl* other)
@@ -422,7 +422,7 @@ internal partial class Module1
 
 	internal unsafe static void StaticControlDestroy(EscGridStaticControl* self)
 	{
-		Module1.bcl((EscGridControl*)self);
+		Module1.ControlDestroy((EscGridControl*)self);
 	}
 
 	internal unsafe static EscGridStaticControl* StaticControlAssign(EscGridStaticControl* self, EscGridStaticControl* other)
@@ -443,7 +443,7 @@ internal partial class Module1
 
 	internal unsafe static void PushBtnControlDestroy(EscGridPushBtnControl* self)
 	{
-		Module1.bcl((EscGridControl*)self);
+		Module1.ControlDestroy((EscGridControl*)self);
 	}
 
 	internal unsafe static EscGridPushBtnControl* PushBtnControlAssign(EscGridPushBtnControl* self, EscGridPushBtnControl* other)
@@ -466,7 +466,7 @@ internal partial class Module1
 
 	internal unsafe static void ComboBoxControlDestroy(EscGridComboBoxControl* self)
 	{
-		Module1.bcl((EscGridControl*)self);
+		Module1.ControlDestroy((EscGridControl*)self);
 	}
 
 	internal unsafe static EscGridComboBoxControl* ComboBoxControlAssign(EscGridComboBoxControl* self, EscGridComboBoxControl* other)
@@ -487,7 +487,7 @@ internal partial class Module1
 
 	internal unsafe static void HotSpotControlDestroy(EscGridHotSpotControl* self)
 	{
-		Module1.bcl((EscGridControl*)self);
+		Module1.ControlDestroy((EscGridControl*)self);
 	}
 
 	internal unsafe static EscGridHotSpotControl* HotSpotControlAssign(EscGridHotSpotControl* self, EscGridHotSpotControl* other)
@@ -510,7 +510,7 @@ internal partial class Module1
 
 	internal unsafe static void ListBoxControlDestroy(EscGridListBoxControl* self)
 	{
-		Module1.bcl((EscGridControl*)self);
+		Module1.ControlDestroy((EscGridControl*)self);
 	}
 
 	internal unsafe static EscGridListBoxControl* ListBoxControlAssign(EscGridListBoxControl* self, EscGridListBoxControl* other)
@@ -531,7 +531,7 @@ internal partial class Module1
 
 	internal unsafe static void CheckBoxControlDestroy(EscGridCheckBoxControl* self)
 	{
-		Module1.bcl((EscGridControl*)self);
+		Module1.ControlDestroy((EscGridControl*)self);
 	}
 
 	internal unsafe static EscGridCheckBoxControl* CheckBoxControlAssign(EscGridCheckBoxControl* self, EscGridCheckBoxControl* other)
@@ -554,7 +554,7 @@ internal partial class Module1
 
 	internal unsafe static void DropdownListControlDestroy(EscGridDropdownListControl* self)
 	{
-		Module1.bcl((EscGridControl*)self);
+		Module1.ControlDestroy((EscGridControl*)self);
 	}
 
 	internal unsafe static EscGridDropdownListControl* DropdownListControlAssign(EscGridDropdownListControl* self, EscGridDropdownListControl* other)
@@ -575,7 +575,7 @@ internal partial class Module1
 
 	internal unsafe static void ZeroBaseComboBoxControlDestroy(EscGridZeroBaseComboBoxControl* self)
 	{
-		Module1.bcl((EscGridControl*)self);
+		Module1.ControlDestroy((EscGridControl*)self);
 	}
 
 	internal unsafe static EscGridZeroBaseComboBoxControl* ZeroBaseComboBoxControlAssign(EscGridZeroBaseComboBoxControl* self, EscGridZeroBaseComboBoxControl* other)
@@ -596,7 +596,7 @@ internal partial class Module1
 
 	internal unsafe static void DropdownListQuickControlDestroy(EscGridDropdownListQuickControl* self)
 	{
-		Module1.bcl((EscGridControl*)self);
+		Module1.ControlDestroy((EscGridControl*)self);
 	}
 
 	internal unsafe static EscGridDropdownListQuickControl* DropdownListQuickControlAssign(EscGridDropdownListQuickControl* self, EscGridDropdownListQuickControl* other)

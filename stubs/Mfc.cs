@@ -127,14 +127,15 @@ partial class Module1
 
     /// <summary>
     /// Creates the DataGridView of a CWinFormsControl in the parent's window: the control is made
-    /// through a creation info (released by avq), and a new site's events helper holds it.
+    /// through a creation info (released by ControlCreationInfoDestroy), and a new site's events
+    /// helper holds it.
     /// </summary>
     internal static unsafe void CreateManagedControl(Microsoft.VisualC.MFC.CWinFormsControl* self, CWnd* parent)
     {
         Microsoft.VisualC.MFC.CControlCreationInfoEx* info = (Microsoft.VisualC.MFC.CControlCreationInfoEx*)@new(8);
         *(int*)((nint)info + 4) = (int)GCHandle.ToIntPtr(GCHandle.Alloc(typeof(DataGridView)));
         Control control = (Control)Activator.CreateInstance((Type)GCHandle.FromIntPtr((IntPtr)(*(int*)((nint)info + 4))).Target);
-        avq(info);
+        ControlCreationInfoDestroy(info);
         delete(info);
         byte* site = (byte*)@new(248);
         *(int*)(site + 244) = (int)GCHandle.ToIntPtr(GCHandle.Alloc(new Microsoft.VisualC.MFC.CWinFormsEventsHelper { m_pControl = control }));

@@ -53,14 +53,14 @@ public unsafe class ControlTests
     [Fact]
     public void WindowClassMessageMapAndExitCleanUp()
     {
-        CRuntimeClass* runtimeClass = Module1.avr();
+        CRuntimeClass* runtimeClass = Module1.BaseWnd_GetRuntimeClass();
         Assert.Equal(800, *(int*)((byte*)runtimeClass + 4));
         Assert.Equal("EscGridBaseWnd", Marshal.PtrToStringAnsi((System.IntPtr)(*(int*)runtimeClass)));
-        int* map = (int*)Module1.avx(null);
+        int* map = (int*)Module1.BaseWnd_GetMessageMap(null);
         Assert.Equal(new[] { 0x0001, 0x0005, 0x020A, 0 }, new[] { map[0], map[2], map[4], map[6] });
-        Module1.xs();
-        Assert.Equal("EscGridBaseWnd", Marshal.PtrToStringAnsi((System.IntPtr)(*(int*)Module1.brx())));
-        Assert.Equal(0x020A, ((int*)Module1.avy())[4]);
+        Module1.CleanUpAtExit();
+        Assert.Equal("EscGridBaseWnd", Marshal.PtrToStringAnsi((System.IntPtr)(*(int*)Module1.BaseWnd_GetThisClass())));
+        Assert.Equal(0x020A, ((int*)Module1.BaseWnd_GetThisMessageMap())[4]);
         void* block = Module1.@new(16);
         Module1.ObjectSerialize((CObject*)block, null);
         Module1.ObjectDelete(block);

@@ -20,8 +20,8 @@ public unsafe class GridStateTests
         Assert.Equal((0x100, 0x200), (*(int*)((byte*)g + 464), *(int*)((byte*)g + 468)));
         Module1.SetHighlight(g, 1, 0xFF);
         Module1.EnableCellTips(g, 1);
-        Assert.Equal(0xFFu, Module1.agm((int)g, 4, 7));
-        Assert.Equal(0xFFFFFFu, Module1.agm((int)g, 4, 8));
+        Assert.Equal(0xFFu, Module1.GetCellBackColor((int)g, 4, 7));
+        Assert.Equal(0xFFFFFFu, Module1.GetCellBackColor((int)g, 4, 8));
         Assert.Equal(1, *(int*)((byte*)g + 356));
         *(int*)((byte*)g + 360) = 2;
         *(int*)((byte*)g + 364) = 3;

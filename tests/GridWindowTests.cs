@@ -19,14 +19,14 @@ public sealed unsafe class GridWindowHost : IDisposable
     {
         *(int*)(Grid + 8) = (int)Window;
         *(int*)(Window + 136) = (int)Grid;
-        Module1.WndCreate((CWnd*)Window, Module1.avx((EscGridBaseWnd*)Window), Form, new Rectangle(0, 0, 300, 200));
+        Module1.WndCreate((CWnd*)Window, Module1.BaseWnd_GetMessageMap((EscGridBaseWnd*)Window), Form, new Rectangle(0, 0, 300, 200));
         Form.Show();
         Application.DoEvents();
     }
 
     public Control Control => Control.FromHandle((IntPtr)(*(int*)(Window + 32)));
 
-    public DataGridView View => Module1.art((Microsoft.VisualC.MFC.CWinFormsControl*)(Window + 144));
+    public DataGridView View => Module1.GetControl((Microsoft.VisualC.MFC.CWinFormsControl*)(Window + 144));
 
     private static byte* Zeroed(int size)
     {
@@ -76,7 +76,7 @@ public unsafe class GridWindowTests
         Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(other.X + 3, other.Y + 3).ToArgb());
         Assert.Equal(DataGridViewPaintParts.All & ~DataGridViewPaintParts.Focus, painted);
         Module1.SetHighlight((EscGridBase*)host.Grid, 0, 0x000000FF);
-        Assert.Equal(0x00FFFFFFu, Module1.agm((int)host.Grid, 2, 2));
+        Assert.Equal(0x00FFFFFFu, Module1.GetCellBackColor((int)host.Grid, 2, 2));
     }
 
     [Fact]

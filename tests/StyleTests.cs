@@ -60,7 +60,7 @@ public unsafe class StyleTests
         Assert.Equal(0, Module1.Style_HasPtr(&styled));
         SetText(&styled, "7");
         Assert.Equal(1u << 2 | 1u << 4 | 1u << 5, Options(&styled));
-        Module1.bgw(&styled);
+        Module1.StyleDestroy(&styled);
         Assert.Equal(0, *(int*)((byte*)&styled + 20) | *(int*)((byte*)&styled + 24));
     }
 
@@ -79,7 +79,7 @@ public unsafe class StyleTests
         Assert.Equal(asDouble, Module1.Style_GetDouble(&style));
         Assert.Equal((float)asDouble, Module1.Style_GetFloat(&style));
         Assert.Equal(text, new string(Module1.CStringGetString((ATL.CSimpleStringW*)((byte*)&style + 24))));
-        Module1.bgw(&style);
+        Module1.StyleDestroy(&style);
     }
 
     [Fact]
