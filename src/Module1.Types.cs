@@ -1,5 +1,6 @@
 // The grid's native types: structs with no fields, sized for the offsets Module1 reads and writes.
-// Module1.3.cs names several of them BeldeNix*; those names are aliases of the EscGrid* types.
+// Module1.WindowControlsAndStyles.cs names several of them BeldeNix*; those names are aliases of
+// the EscGrid* types.
 global using BeldeNixBaseWnd = EscGridBaseWnd;
 global using BeldeNixStyle = EscGridStyle;
 global using BeldeNixRange = EscGridRange;
