@@ -472,12 +472,12 @@ partial class Module1
         // Swapping a list with itself is skipped.
         if (self != right)
         {
-            std.RangePtrListNode* pnodeValRef = *(std.RangePtrListNode**)self;
+            std.RangePtrListNode* head = *(std.RangePtrListNode**)self;
             *(int*)self = *(int*)right;
-            *(int*)right = (int)pnodeValRef;
-            uint sizeRef = unchecked((uint)*(int*)((nint)self + 4));
+            *(int*)right = (int)head;
+            uint size = unchecked((uint)*(int*)((nint)self + 4));
             *(int*)((nint)self + 4) = *(int*)((nint)right + 4);
-            *(int*)((nint)right + 4) = unchecked((int)sizeRef);
+            *(int*)((nint)right + 4) = unchecked((int)size);
         }
     }
 
@@ -554,12 +554,12 @@ partial class Module1
 
     internal static unsafe void SwapValues(std.RangePtrList* self, std.RangePtrList* right)
     {
-        std.RangePtrListNode* pnodeValRef = *(std.RangePtrListNode**)self;
+        std.RangePtrListNode* head = *(std.RangePtrListNode**)self;
         *(int*)self = *(int*)right;
-        *(int*)right = (int)pnodeValRef;
-        uint sizeRef = unchecked((uint)*(int*)((nint)self + 4));
+        *(int*)right = (int)head;
+        uint size = unchecked((uint)*(int*)((nint)self + 4));
         *(int*)((nint)self + 4) = *(int*)((nint)right + 4);
-        *(int*)((nint)right + 4) = unchecked((int)sizeRef);
+        *(int*)((nint)right + 4) = unchecked((int)size);
     }
 
     internal static unsafe std.RangePtrList* MoveAssign(std.RangePtrList* self, std.RangePtrList* right)
@@ -569,12 +569,12 @@ partial class Module1
             // ClearNodes runs on self before the swap, so right ends up holding self's head after
             // ClearNodes.
             ClearNodes(self);
-            std.RangePtrListNode* pnodeValRef = *(std.RangePtrListNode**)self;
+            std.RangePtrListNode* head = *(std.RangePtrListNode**)self;
             *(int*)self = *(int*)right;
-            *(int*)right = (int)pnodeValRef;
-            uint sizeRef = unchecked((uint)*(int*)((nint)self + 4));
+            *(int*)right = (int)head;
+            uint size = unchecked((uint)*(int*)((nint)self + 4));
             *(int*)((nint)self + 4) = *(int*)((nint)right + 4);
-            *(int*)((nint)right + 4) = unchecked((int)sizeRef);
+            *(int*)((nint)right + 4) = unchecked((int)size);
         }
 
         return self;
@@ -652,17 +652,17 @@ partial class Module1
         // destroyed, then the buffer is freed with its capacity in items: 40 bytes between first
         // and end of storage gives 10. All three pointers are then zeroed, so a second call does
         // nothing.
-        uint valRef = unchecked((uint)*(int*)self);
-        if (valRef != 0)
+        uint first = unchecked((uint)*(int*)self);
+        if (first != 0)
         {
             ATL.CStringW* end = *(ATL.CStringW**)((nint)self + 4);
-            for (ATL.CStringW* item = unchecked((ATL.CStringW*)valRef); item != end; item = (ATL.CStringW*)((nint)item + 4))
+            for (ATL.CStringW* item = unchecked((ATL.CStringW*)first); item != end; item = (ATL.CStringW*)((nint)item + 4))
             {
                 CStringDestroy(item);
             }
 
-            valRef = unchecked((uint)*(int*)self);
-            DeallocateArray((void*)valRef, unchecked((uint)((int)((uint)*(int*)((nint)self + 8) - valRef) >> 2)), 4);
+            first = unchecked((uint)*(int*)self);
+            DeallocateArray((void*)first, unchecked((uint)((int)((uint)*(int*)((nint)self + 8) - first) >> 2)), 4);
             *(int*)self = 0;
             *(int*)((nint)self + 4) = 0;
             *(int*)((nint)self + 8) = 0;
@@ -707,117 +707,117 @@ partial class Module1
     /// </summary>
     internal static unsafe void EraseSubtree(std.em* self, std.gr* rootnode)
     {
-        std.gr* pnodeValRef = rootnode;
-        std.gr* pnode;
+        std.gr* node = rootnode;
+        std.gr* next;
         if (*(sbyte*)((nint)rootnode + 13) == 0)
         {
             do
             {
-                EraseSubtree(self, *(std.gr**)((nint)pnodeValRef + 8));
+                EraseSubtree(self, *(std.gr**)((nint)node + 8));
                 // The next node is read before this one is freed. Reading it after the free would touch
                 // released memory.
-                pnode = unchecked((std.gr*)(*(int*)pnodeValRef));
+                next = unchecked((std.gr*)(*(int*)node));
                 DeallocateArray(rootnode, 1, 24);
-                pnodeValRef = pnode;
-                rootnode = pnode;
+                node = next;
+                rootnode = next;
             }
-            while (*(sbyte*)((nint)pnode + 13) == 0);
+            while (*(sbyte*)((nint)next + 13) == 0);
         }
     }
 
     internal static unsafe void EraseSubtree(std.en* self, std.gv* rootnode)
     {
-        std.gv* pnodeValRef = rootnode;
-        std.gv* pnode;
+        std.gv* node = rootnode;
+        std.gv* next;
         if (*(sbyte*)((nint)rootnode + 13) == 0)
         {
             do
             {
-                EraseSubtree(self, *(std.gv**)((nint)pnodeValRef + 8));
-                pnode = unchecked((std.gv*)(*(int*)pnodeValRef));
+                EraseSubtree(self, *(std.gv**)((nint)node + 8));
+                next = unchecked((std.gv*)(*(int*)node));
                 DeallocateArray(rootnode, 1, 28);
-                pnodeValRef = pnode;
-                rootnode = pnode;
+                node = next;
+                rootnode = next;
             }
-            while (*(sbyte*)((nint)pnode + 13) == 0);
+            while (*(sbyte*)((nint)next + 13) == 0);
         }
     }
 
     internal static unsafe void EraseSubtree(std.ew* self, std.gf* rootnode)
     {
-        std.gf* pnodeValRef = rootnode;
-        std.gf* pnode;
+        std.gf* node = rootnode;
+        std.gf* next;
         if (*(sbyte*)((nint)rootnode + 13) == 0)
         {
             do
             {
-                EraseSubtree(self, *(std.gf**)((nint)pnodeValRef + 8));
-                pnode = unchecked((std.gf*)(*(int*)pnodeValRef));
+                EraseSubtree(self, *(std.gf**)((nint)node + 8));
+                next = unchecked((std.gf*)(*(int*)node));
                 // The value at offset 16 is destroyed before its 28-byte node is freed.
                 DestroyValue((std.ev*)((nint)rootnode + 16), 0);
                 DeallocateArray(rootnode, 1, 28);
-                pnodeValRef = pnode;
-                rootnode = pnode;
+                node = next;
+                rootnode = next;
             }
-            while (*(sbyte*)((nint)pnode + 13) == 0);
+            while (*(sbyte*)((nint)next + 13) == 0);
         }
     }
 
     internal static unsafe void EraseSubtree(std.dv* self, std.gi* rootnode)
     {
-        std.gi* pnodeValRef = rootnode;
-        std.gi* pnode;
+        std.gi* node = rootnode;
+        std.gi* next;
         if (*(sbyte*)((nint)rootnode + 13) == 0)
         {
             do
             {
-                EraseSubtree(self, *(std.gi**)((nint)pnodeValRef + 8));
-                pnode = unchecked((std.gi*)(*(int*)pnodeValRef));
+                EraseSubtree(self, *(std.gi**)((nint)node + 8));
+                next = unchecked((std.gi*)(*(int*)node));
                 // The value at offset 16 is destroyed before its 28-byte node is freed.
                 DestroyValue((std.ez*)((nint)rootnode + 16), 0);
                 DeallocateArray(rootnode, 1, 28);
-                pnodeValRef = pnode;
-                rootnode = pnode;
+                node = next;
+                rootnode = next;
             }
-            while (*(sbyte*)((nint)pnode + 13) == 0);
+            while (*(sbyte*)((nint)next + 13) == 0);
         }
     }
 
     internal static unsafe void EraseSubtree(std.StyleMap* self, std.StyleMapNode* rootnode)
     {
-        std.StyleMapNode* pnodeValRef = rootnode;
-        std.StyleMapNode* pnode;
+        std.StyleMapNode* node = rootnode;
+        std.StyleMapNode* next;
         if (*(sbyte*)((nint)rootnode + 13) == 0)
         {
             do
             {
-                EraseSubtree(self, *(std.StyleMapNode**)((nint)pnodeValRef + 8));
-                pnode = unchecked((std.StyleMapNode*)(*(int*)pnodeValRef));
+                EraseSubtree(self, *(std.StyleMapNode**)((nint)node + 8));
+                next = unchecked((std.StyleMapNode*)(*(int*)node));
                 // The EscGridStyle at offset 24 is destroyed before its 248-byte node is freed.
                 StyleDestroy((EscGridStyle*)((nint)rootnode + 24));
                 DeallocateArray(rootnode, 1, 248);
-                pnodeValRef = pnode;
-                rootnode = pnode;
+                node = next;
+                rootnode = next;
             }
-            while (*(sbyte*)((nint)pnode + 13) == 0);
+            while (*(sbyte*)((nint)next + 13) == 0);
         }
     }
 
     internal static unsafe void EraseSubtree(std.eq* self, std.fv* rootnode)
     {
-        std.fv* pnodeValRef = rootnode;
-        std.fv* pnode;
+        std.fv* node = rootnode;
+        std.fv* next;
         if (*(sbyte*)((nint)rootnode + 13) == 0)
         {
             do
             {
-                EraseSubtree(self, *(std.fv**)((nint)pnodeValRef + 8));
-                pnode = unchecked((std.fv*)(*(int*)pnodeValRef));
+                EraseSubtree(self, *(std.fv**)((nint)node + 8));
+                next = unchecked((std.fv*)(*(int*)node));
                 DeallocateArray(rootnode, 1, 24);
-                pnodeValRef = pnode;
-                rootnode = pnode;
+                node = next;
+                rootnode = next;
             }
-            while (*(sbyte*)((nint)pnode + 13) == 0);
+            while (*(sbyte*)((nint)next + 13) == 0);
         }
     }
 
@@ -828,8 +828,8 @@ partial class Module1
     /// </summary>
     internal static unsafe EscGridCoveredCell* CopyCoveredCells(EscGridCoveredCell* first, EscGridCoveredCell* last, EscGridCoveredCell* dest)
     {
-        EscGridCoveredCell* pmyValOldRef = dest;
-        EscGridCoveredCell* pmy = first;
+        EscGridCoveredCell* to = dest;
+        EscGridCoveredCell* from = first;
         if (first != last)
         {
             // offset is source minus destination, so each source field is reached from the
@@ -837,42 +837,42 @@ partial class Module1
             int offset = unchecked((int)((nint)first - (nint)dest));
             do
             {
-                RangeAssign((EscGridRange*)((nint)pmyValOldRef + 4), (EscGridRange*)((nint)pmyValOldRef + offset + 4));
-                CStringAssign((ATL.CStringW*)((nint)pmyValOldRef + 32), (ATL.CStringW*)((nint)pmy + 32));
-                pmyValOldRef = unchecked((EscGridCoveredCell*)((nint)pmyValOldRef + 36));
-                pmy = unchecked((EscGridCoveredCell*)((nint)pmy + 36));
+                RangeAssign((EscGridRange*)((nint)to + 4), (EscGridRange*)((nint)to + offset + 4));
+                CStringAssign((ATL.CStringW*)((nint)to + 32), (ATL.CStringW*)((nint)from + 32));
+                to = unchecked((EscGridCoveredCell*)((nint)to + 36));
+                from = unchecked((EscGridCoveredCell*)((nint)from + 36));
             }
-            while (pmy != last);
+            while (from != last);
         }
 
-        return pmyValOldRef;
+        return to;
     }
 
     internal static unsafe void Unique(std.RangePtrList* self, std.dr pred)
     {
-        std.RangePtrListNode* pnodeValRef;
-        std.RangePtrListNode* pnodeValRef_2 = *(std.RangePtrListNode**)self;
-        std.RangePtrListNode* pnodeValRef_1 = *(std.RangePtrListNode**)pnodeValRef_2;
-        std.RangePtrListNode* pnode;
+        std.RangePtrListNode* node;
+        std.RangePtrListNode* head = *(std.RangePtrListNode**)self;
+        std.RangePtrListNode* prev = *(std.RangePtrListNode**)head;
+        std.RangePtrListNode* next;
         // Removes each node whose stored pointer equals its predecessor's. Only adjacent
         // duplicates go, and pointers are compared, not range contents. An empty or one-element
         // list is left unchanged.
-        for (pnodeValRef = *(std.RangePtrListNode**)pnodeValRef_1; pnodeValRef != pnodeValRef_2; pnodeValRef = pnode)
+        for (node = *(std.RangePtrListNode**)prev; node != head; node = next)
         {
-            if (*(int*)((nint)pnodeValRef_1 + 8) == *(int*)((nint)pnodeValRef + 8))
+            if (*(int*)((nint)prev + 8) == *(int*)((nint)node + 8))
             {
                 // The node is unlinked before it is freed. The predecessor stays the same, so a
                 // run of equal entries collapses to one.
-                pnode = unchecked((std.RangePtrListNode*)(*(int*)pnodeValRef));
-                *(int*)pnodeValRef_1 = unchecked((int)pnode);
-                *(int*)((nint)pnode + 4) = (int)pnodeValRef_1;
-                DeallocateArray(pnodeValRef, 1, 12);
+                next = unchecked((std.RangePtrListNode*)(*(int*)node));
+                *(int*)prev = unchecked((int)next);
+                *(int*)((nint)next + 4) = (int)prev;
+                DeallocateArray(node, 1, 12);
                 *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + -1;
             }
             else
             {
-                pnodeValRef_1 = pnodeValRef;
-                pnode = unchecked((std.RangePtrListNode*)(*(int*)pnodeValRef));
+                prev = node;
+                next = unchecked((std.RangePtrListNode*)(*(int*)node));
             }
         }
     }
@@ -885,11 +885,11 @@ partial class Module1
     {
         // The control site sits at offset 116. A null site gives null, and so does a hosted
         // control that is not a DataGridView.
-        Microsoft.VisualC.MFC.CWinFormsControlSite* _mySiteValRef = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)self + 116);
+        Microsoft.VisualC.MFC.CWinFormsControlSite* site = *(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)self + 116);
         System.Windows.Forms.Control control = null;
-        if (_mySiteValRef != null)
+        if (site != null)
         {
-            control = GetSiteControl(_mySiteValRef);
+            control = GetSiteControl(site);
         }
 
         return control as System.Windows.Forms.DataGridView;
@@ -911,7 +911,7 @@ partial class Module1
             half = oldCapacity >> 1;
             // Growth is by half again: capacity 10 becomes 15. If old + old/2 would pass the
             // maximum, grown is 0 and the requested count wins below.
-            if (357913941 - half < oldCapacity)
+            if (MaxSize(self) - half < oldCapacity)
             {
                 grown = 0U;
             }
@@ -920,28 +920,15 @@ partial class Module1
                 grown = half + oldCapacity;
             }
 
-            uint newCapacity = grown;
-            uint chosen;
-            if (newCapacity >= count)
-            {
-                chosen = newCapacity;
-            }
-            else
-            {
-                // When one and a half times is still too small, exactly the requested count is
-                // used: capacity 10 with 20 new elements gives 20.
-                chosen = count;
-            }
-
-            newCapacity = chosen;
             Tidy(self);
-            Buy(self, newCapacity);
+            // When one and a half times is still too small, exactly the requested count is used:
+            // capacity 10 with 20 new elements gives 20.
+            Buy(self, grown >= count ? grown : count);
         }
 
         // Copying always starts at the first slot, and the end CopyElements returns becomes the new
         // last pointer at offset 4.
-        EscSortInfo* valRef_1 = *(EscSortInfo**)self;
-        *(int*)((nint)self + 4) = (int)CopyElements(first, last, valRef_1);
+        *(int*)((nint)self + 4) = (int)CopyElements(first, last, *(EscSortInfo**)self);
     }
 
     internal static unsafe std.hn* asu(std.hn* self, HWND__** hw)
@@ -1035,8 +1022,8 @@ partial class Module1
         // The handle is freed and its slot zeroed. Calling this again casts a zero value to
         // GCHandle, which throws InvalidOperationException.
         int* handleSlot = (int*)((nint)self + 4);
-        GCHandle gCHandleRef = (GCHandle)(IntPtr)(*handleSlot);
-        gCHandleRef.Free();
+        GCHandle handle = (GCHandle)(IntPtr)(*handleSlot);
+        handle.Free();
         *handleSlot = 0;
     }
 
@@ -1058,13 +1045,13 @@ partial class Module1
     internal static unsafe void BaseWnd_OnSize(EscGridBaseWnd* self, uint type, int cx, int cy)
     {
         WndDefault((CWnd*)self);
-        CWnd* pfvalRef = (CWnd*)((nint)self + 144);
+        CWnd* child = (CWnd*)((nint)self + 144);
         // The child window at offset 144 is resized only once its handle at offset 32 names a live
         // window, so size events before it exists are ignored. It is placed at (0, 0) to fill the
         // client area.
-        if (IsWindow((pfvalRef != null) ? (*(int*)((nint)pfvalRef + 32)) : 0) != 0)
+        if (IsWindow((child != null) ? (*(int*)((nint)child + 32)) : 0) != 0)
         {
-            WndMoveWindow(pfvalRef, 0, 0, cx, cy, 1);
+            WndMoveWindow(child, 0, 0, cx, cy, 1);
         }
     }
 
@@ -1092,10 +1079,10 @@ partial class Module1
                     // One WM_VSCROLL per notch goes to the window whose handle is at offset 176,
                     // with 0 for line up or 1 for line down. The messages are posted, so scrolling
                     // happens after this handler returns.
-                    PostMessageW(*(int*)((nint)self + 176), 277, unchecked((uint)((up) ? 0 : 1)), 0);
+                    PostMessageW(*(int*)((nint)self + 176), 277, up ? 0u : 1u, 0);
                     remaining--;
                 }
-                while ((uint)remaining > 0U);
+                while (remaining > 0);
             }
         }
 
@@ -1204,7 +1191,7 @@ partial class Module1
         // The value is read as a COLORREF: low byte red, next green, next blue. The top byte is
         // ignored and alpha is always 255. Example: 0x00FF8040 gives red 0x40, green 0x80, blue
         // 0xFF.
-        Color backColor = Color.FromArgb((int)(byte)colour, (int)(byte)((ushort)colour >> 8), (int)(byte)(colour >> 16));
+        Color backColor = Color.FromArgb((byte)colour, (byte)(colour >> 8), (byte)(colour >> 16));
         e.CellStyle.BackColor = backColor;
         // Using the same colour for selection keeps a selected cell showing its own colour instead
         // of the grid highlight.

@@ -166,58 +166,22 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int RangeIsRows(EscGridRange* self)
 	{
-		int result;
-		if (*(int*)((IntPtr)self + 4) == 1)
-		{
-			result = 1;
-		}
-		else
-		{
-			result = 0;
-		}
-		return result;
+		return *(int*)((IntPtr)self + 4) == 1 ? 1 : 0;
 	}
 
 	internal unsafe static int RangeIsCols(EscGridRange* self)
 	{
-		int result;
-		if (*(int*)((IntPtr)self + 4) == 2)
-		{
-			result = 1;
-		}
-		else
-		{
-			result = 0;
-		}
-		return result;
+		return *(int*)((IntPtr)self + 4) == 2 ? 1 : 0;
 	}
 
 	internal unsafe static int RangeIsCells(EscGridRange* self)
 	{
-		int result;
-		if (*(int*)((IntPtr)self + 4) == 0)
-		{
-			result = 1;
-		}
-		else
-		{
-			result = 0;
-		}
-		return result;
+		return *(int*)((IntPtr)self + 4) == 0 ? 1 : 0;
 	}
 
 	internal unsafe static int RangeIsTable(EscGridRange* self)
 	{
-		int result;
-		if (*(int*)((IntPtr)self + 4) == 3)
-		{
-			result = 1;
-		}
-		else
-		{
-			result = 0;
-		}
-		return result;
+		return *(int*)((IntPtr)self + 4) == 3 ? 1 : 0;
 	}
 
 	/// <summary>
@@ -694,8 +658,8 @@ internal partial class Module1
 
 	internal unsafe static void GetCurrentCell(EscGridBase* self, uint* rnRow, uint* rnCol)
 	{
-		*(int*)((IntPtr)rnRow) = *(int*)((IntPtr)self + 16);
-		*(int*)((IntPtr)rnCol) = *(int*)((IntPtr)self + 20);
+		*(int*)rnRow = *(int*)((IntPtr)self + 16);
+		*(int*)rnCol = *(int*)((IntPtr)self + 20);
 	}
 
 	/// <summary>
@@ -1125,18 +1089,9 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsInside(std.SortInfoVector* self, EscSortInfo* _Ptr)
 	{
-		int result;
 		// Treats the used elements as a half-open range [first, last). The last pointer itself and
 		// the spare capacity beyond it count as outside.
-		if (_Ptr >= (EscSortInfo*)(*(int*)((IntPtr)self + 4)) || (EscSortInfo*)(*(int*)self) > _Ptr)
-		{
-			result = 0;
-		}
-		else
-		{
-			result = 1;
-		}
-		return result != 0;
+		return !(_Ptr >= (EscSortInfo*)(*(int*)((IntPtr)self + 4)) || (EscSortInfo*)(*(int*)self) > _Ptr);
 	}
 
 	/// <summary>
@@ -1150,9 +1105,9 @@ internal partial class Module1
 		uint capacity = (uint)((*(int*)((IntPtr)self + 8) - *(int*)self) / 12);
 		uint half = capacity >> 1;
 		uint growth;
-		// 357913941 is uint.MaxValue / 12, the most 12-byte elements a 32-bit size can hold. When
+		// MaxSize is uint.MaxValue / 12, the most 12-byte elements a 32-bit size can hold. When
 		// adding half would pass it, growth becomes 0 and the requested _Count wins.
-		if (357913941U - half < capacity)
+		if (Module1.MaxSize(self) - half < capacity)
 		{
 			growth = 0U;
 		}
@@ -1160,17 +1115,7 @@ internal partial class Module1
 		{
 			growth = half + capacity;
 		}
-		uint newCapacity = growth;
-		uint result;
-		if (growth >= _Count)
-		{
-			result = newCapacity;
-		}
-		else
-		{
-			result = _Count;
-		}
-		return result;
+		return growth >= _Count ? growth : _Count;
 	}
 
 	internal unsafe static void DestroyRange(std.SortInfoVector* self, EscSortInfo* _First, EscSortInfo* _Last)
