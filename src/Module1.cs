@@ -1091,7 +1091,7 @@ internal partial class Module1
 	{
 		// Treats the used elements as a half-open range [first, last). The last pointer itself and
 		// the spare capacity beyond it count as outside.
-		return !(_Ptr >= (EscSortInfo*)(*(int*)((IntPtr)self + 4)) || (EscSortInfo*)(*(int*)self) > _Ptr);
+		return (EscSortInfo*)(*(int*)self) <= _Ptr && _Ptr < (EscSortInfo*)(*(int*)((IntPtr)self + 4));
 	}
 
 	/// <summary>
